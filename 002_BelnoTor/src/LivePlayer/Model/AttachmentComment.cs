@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace BelnoTor.LivePlayer.Model
+{
+    public class AttachmentComment
+    {
+        /// <summary>
+        /// Has no JSON name override, so it serializes as "index".
+        /// </summary>
+        public int index { get; set; }
+        /// <summary>
+        /// Short JSON keys keep the payload small; renaming them breaks existing data.
+        /// </summary>
+        [JsonProperty("m")]
+        public string Text { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+using Newtonsoft.Json;
+
+namespace BelnoTor.LivePlayer.Model
+{
+    /// <summary>
+    /// Fields serialize under their own lower-case names, as there are no JsonProperty attributes.
+    /// </summary>
+    public class PlayList
+    {
+        public string title { get; set; }
+        public string lectureUrl { get; set; }
+        public string lectureTime { get; set; }
+        public string lectureToken { get; set; }
+        public string lectureType { get; set; }
+        public int lectureId { get; set; }
+
+        public string thumbnail { get; set; }
+        public int srNo { get; set; }
+        public string categoryName { get; set; }
+        public string dayName { get; set; }
+
+        /// <summary>
+        /// Excluded from JSON, so it is never saved or loaded and must be set after
+        /// deserialization.
+        /// </summary>
+        [JsonIgnore]
+        public string fullName { get; set; }
+    }
+}

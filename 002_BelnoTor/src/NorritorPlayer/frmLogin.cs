@@ -1,0 +1,392 @@
+using System;
+using System.IO;
+using System.Linq;
+using VisioForge;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using BelnoTor.MailChimp;
+using System.Diagnostics;
+using BelnoTor.LivePlayer;
+using BelnoTor.LivePlayer.Model;
+using AbstractDAL.LiveCourses;
+using AbstractDAL.NewLivePlayer;
+using AbstractDAL.NewLivePlayer.Model;
+using CheckBoxComboBox;
+using MetroFramework.Controls;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using Google.Cloud.Firestore;
+
+namespace BelnoTor.NorritorPlayer
+{
+    public partial class frmLogin : Form
+    {
+
+        #region Veriables
+        string UserName = string.Empty;
+        string remPass = string.Empty;
+        bool status = false;
+        string logMode = string.Empty;
+        string encryptString = string.Empty;
+        LiveUser norritorExp = new LiveUser();
+        UserDetails userData = new UserDetails();
+        private System.ComponentModel.IContainer components;
+        private PictureBox pictureBox1;
+        private CheckBox chkRememberMe;
+        private LinkLabel linkLabel1;
+        private LinkLabel linkLabel2;
+        private LinkLabel linkLabel4;
+        private CustomPanel pnlLoading;
+        private Label label1;
+        private Label label2;
+        private MetroTextBox txtUserName;
+        private MetroTextBox txtPassword;
+        private PictureBox pictureBox2;
+        private RoundedButton btnLogin;
+        private RoundedButton btnOnlineLogin;
+        /// <summary>
+        /// Cleans up the resources used by the form.
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+
+
+        #region Constructors
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        public frmLogin()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Events
+
+        /// <summary>
+        /// When form disposed of.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void LoginForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            this.Dispose();
+        }
+
+        /// <summary>
+        /// Verifies the user name and password and shows the playlist form.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void btnLogin_Click(object sender, EventArgs e)
+        {
+            FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
+            CollectionReference coll = db.Collection("MacIds");
+            const string M = "Live";
+            var mac = DeviceIdentity.GetMacAddress();
+            var documents = coll.WhereEqualTo("MAC_ID", mac);
+            QuerySnapshot qss = await documents.GetSnapshotAsync();
+            if (qss.Count <= 0)
+            {
+                MessageBox.Show("Invalid Login Attempt");
+                return;
+            }
+            // Verify the user name and password.
+            if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, M))
+            {
+                NorritorAuthentication.Login = M;
+                QuerySnapshot query = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
+                DocumentSnapshot documentSnapshot = query.Documents.FirstOrDefault();
+                if (documentSnapshot != null)
+                {
+                    NorritorAuthentication.Login = "Live";
+                    NorritorAuthentication.User = documentSnapshot.ConvertTo<LiveUser>();
+                    NorritorAuthentication.User.UserName = txtUserName.Text;
+                    NorritorAuthentication.User.Password = txtPassword.Text;
+                    Version version = new Version(qss.Documents[0].GetValue<string>("AppVersion") + ".0.0");
+                    if (version.CompareTo(Assembly.GetExecutingAssembly().GetName().Version) > 0)
+                    {
+                        new frmSoftwareUpdate(version).ShowDialog();
+                        return;
+                    }
+                    this.pnlLoading.Visible = true;
+                    QuerySnapshot querySnapshot = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync().Result;
+                    List<string> list = new List<string>();
+                    for (int i = 0; i < querySnapshot.Count; i++)
+                    {
+                        QuerySnapshot querySnapshotOther = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).
+                            WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync().Result;
+                        foreach (DocumentSnapshot document in querySnapshotOther.Documents)
+                        {
+                            string text = document.Id;
+                            if (querySnapshot.Documents[i].GetValue<string>(text) != document.GetValue<string>("email"))
+                            {
+                                if (!list.Contains(text))
+                                {
+                                    list.Add(text);
+                                }
+                            }
+                        }
+                    }
+                    this.pnlLoading.Visible = false;
+                    if (list.Count > 0)
+                    {
+                        this.Hide();
+                        new BelnoTor.LivePlayer.frmLiveCoursesList(list, this.txtUserName.Text, this.txtPassword.Text).ShowDialog();
+                        this.Close();
+                    }
+                    else
+                    {
+                        this.Visible = false;
+                        this.Hide();
+                        pnlLoading.Visible = false;
+                        new frmPlaylist().Show();
+                        this.Close();
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("Invalid Login Attempt");
+                    txtPassword.Text = "";
+                }
+            }
+            else if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "Live"))
+            {
+                NorritorAuthentication.Login = "Live";
+                QuerySnapshot querySnapshot3 = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
+                DocumentSnapshot documentSnapshot2 = querySnapshot3.Documents.FirstOrDefault();
+                if (documentSnapshot2 != null)
+                {
+                    NorritorAuthentication.Login = "Live";
+                    NorritorAuthentication.User = documentSnapshot2.ConvertTo<LiveUser>();
+                    NorritorAuthentication.User.UserName = txtUserName.Text;
+                    NorritorAuthentication.User.Password = txtPassword.Text;
+                    Version version2 = new Version(qss.Documents[0].GetValue<string>("AppVersion") + ".0.0.0");
+                    if (version2.CompareTo(Assembly.GetExecutingAssembly().GetName().Version) > 0)
+                    {
+                        new frmSoftwareUpdate(version2).ShowDialog();
+                        return;
+                    }
+                    this.pnlLoading.Visible = true;
+                    QuerySnapshot querySnapshotVal = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync().Result;
+                    List<string> list3 = new List<string>();
+                    for (int j = 0; j < querySnapshotVal.Count; j++)
+                    {
+                        QuerySnapshot querySnapshot5 = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync().Result;
+                        foreach (DocumentSnapshot document2 in querySnapshot5.Documents)
+                        {
+                            string text2 = document2.Id;
+                            if (querySnapshotVal.Documents[j].GetValue<string>(text2) != document2.GetValue<string>("email"))
+                            {
+                                if (!list3.Contains(text2))
+                                {
+                                    list3.Add(text2);
+                                }
+                            }
+                        }
+                    }
+                    this.pnlLoading.Visible = false;
+                    if (list3.Count > 0)
+                    {
+                        this.Hide();
+                        new BelnoTor.LivePlayer.frmLiveCoursesList(list3, txtUserName.Text, txtPassword.Text).ShowDialog();
+                        this.Close();
+                    }
+                    else
+                    {
+                        this.Visible = false;
+                        this.Hide();
+                        pnlLoading.Visible = false;
+                        new frmPlaylist().Show();
+                        this.Close();
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("Invalid Login Attempt");
+                    txtPassword.Text = "";
+                }
+            }
+            else if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "Old"))
+            {
+                NorritorAuthentication.Login = M;
+                QuerySnapshot querySnapshot3 = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
+                DocumentSnapshot documentSnapshot2 = querySnapshot3.Documents.FirstOrDefault();
+                if (documentSnapshot2 != null)
+                {
+                    LoginUser();
+                }
+                else
+                {
+                    MessageBox.Show("Invalid Login Attempt");
+                    txtPassword.Text = "";
+                }
+            }
+            else
+            {
+                MessageBox.Show("Invalid Login Attempt");
+                txtPassword.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// Starts the registration process.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Hide();
+            new frmRegister().ShowDialog();
+        }
+
+        /// <summary>
+        /// Initialises the login settings when the form loads.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void LoginForm_Load(object sender, EventArgs e)
+        {
+            logMode = "Live";
+            FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
+            UserName = txtUserName.Text;
+            remPass = WebUtility.UrlEncode(txtPassword.Text);
+        }
+
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Opens the link shown in the label.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start(linkLabel4.Text);
+        }
+
+        #endregion
+
+        private async void Loginform_Online_Click(object sender, EventArgs e)
+        {
+
+            #region Online_Login
+            try
+            {
+                if (chkRememberMe.Checked == true)
+                {
+                    remPass = txtUserName.Text.Trim() + "," + WebUtility.UrlEncode(txtPassword.Text.Trim()) + "," + logMode;
+                }
+                else
+                {
+                    remPass = "";
+                }
+
+                FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
+                var mac = DeviceIdentity.GetMacIdnew();
+                CollectionReference coll = db.Collection("MacIds");
+                Query docRef = coll.WhereEqualTo("MAC_ID", mac);
+                QuerySnapshot docsnap = await docRef.GetSnapshotAsync();
+                if (docsnap.Documents.Count <= 0)
+                {
+                    MessageBox.Show("Invalid Login Attempt");
+                    return;
+                }
+                if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "online"))
+                {
+                    NorritorAuthentication.Login = "online";
+                    QuerySnapshot abc = await db.Collection("onlineLoginCredentials")
+                           .WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text)
+                           .GetSnapshotAsync();
+                    DocumentSnapshot documentSnapshot = abc.Documents.FirstOrDefault();
+                    if (documentSnapshot != null)
+                    {
+                        NorritorAuthentication.Login = "online";
+                        NorritorAuthentication.User = documentSnapshot.ConvertTo<LiveUser>();
+                        NorritorAuthentication.User.UserName = txtUserName.Text;
+                        NorritorAuthentication.User.Password = txtPassword.Text;
+                        this.pnlLoading.Visible = true;
+                        QuerySnapshot querySnapshot = db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync().Result;
+                        List<string> list = new List<string>();
+                        for (int i = 0; i < querySnapshot.Count; i++)
+                        {
+                            QuerySnapshot querySnapshot2 = db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync().Result;
+                            foreach (DocumentSnapshot document2 in querySnapshot2.Documents)
+                            {
+                                string text = document2.Id;
+                                if (querySnapshot.Documents[i].GetValue<string>(text) != document2.GetValue<string>("email"))
+                                {
+                                    if (!list.Contains(text))
+                                    {
+                                        list.Add(text);
+                                    }
+                                }
+                            }
+                        }
+                        this.pnlLoading.Visible = false;
+                        if (list.Count > 0)
+                        {
+                            this.Hide();
+
+                        }
+                        else
+                        {
+                            this.Visible = false;
+                            this.Hide();
+                            pnlLoading.Visible = false;
+                            new frmPlaylist().Show();
+                        }
+
+                    }
+                    else
+                    {
+                        MessageBox.Show("Invalid Login Attempt");
+                        txtPassword.Text = "";
+                    }
+                }
+                else
+                {
+                    if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "online"))
+                    {
+                        NorritorAuthentication.Login = "online";
+                        QuerySnapshot querySnapshotOne = await db.Collection("onlineLoginCredentials")
+                           .WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
+                        DocumentSnapshot documentSnapshot1 = querySnapshotOne.Documents.FirstOrDefault();
+                        if (documentSnapshot1 != null)
+                        {
+                            LoginUser();
+                        }
+                        else
+                        {
+                            MessageBox.Show("Invalid Login Attempt");
+                            txtPassword.Text = "";
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("Invalid Login Attempt");
+                        txtPassword.Text = "";
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.pnlLoading.Visible = false;
+                MessageBox.Show(ex.Message, "Try again Later");
+            }
+            #endregion
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using AbstractDAL.License;
+using SQLite;
+
+namespace AbstractDAL.AdminUtility
+{
+    public class OttMainClassNameDAL
+    {
+        public static int AddClassCourse(OttMainClass course)
+        {
+            int isSuccess = 0;
+            try
+            {
+                string stmts3 = "";
+
+                stmts3 = stmts3 + "INSERT OR IGNORE INTO OttMainClass (i, n, ui,  lc,  cc) VALUES (NULL, ?, ?, ?, ?);";
+
+                SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
+                connection.RunInTransaction(
+                                      c =>
+                                  {
+                                      SQLiteCommand s = c.CreateCommand(stmts3, course.n, course.ui, course.lc, course.cc);
+                                      s.ExecuteNonQuery();
+                                  }
+                );
+
+                isSuccess = 1;
+            }
+            catch (Exception ex)
+            { }
+
+
+            return isSuccess;
+        }
+
+
+
+        public static int UpdateClassCourse(OttMainClass course)
+        {
+            int operationStatus = 0;
+            try
+            {
+
+                string query = "Update OttMainClass set i=?, n=?, ui=?, lc=?, cc=? where i = ?";
+
+
+                List<string> args = new List<string> { course.i.ToString(), course.n, course.ui, course.lc.ToString(), course.cc.ToString(), course.i.ToString() };
+                int r = AllSQLiteOperations.ExecuteWrite(query, args);
+                operationStatus = 1;
+            }
+            catch (Exception ex)
+            {
+            }
+            return operationStatus;
+        }
+
+
+        public static int DeleteClassCourse(int clientId)
+        {
+            int operationStatus = 0;
+            string query = $"Delete from OttMainClass Where i = {clientId}";
+
+            List<string> args = new List<string>();
+            try
+            {
+                int r = AllSQLiteOperations.ExecuteWrite(query, args);
+                operationStatus = 1;
+            }
+
+            catch (Exception ex)
+            {
+                operationStatus = 0;
+            }
+
+            return operationStatus;
+
+        }
+
+
+
+
+        //Get All Class Name
+        public static List<OttMainClass> GetAllClassForLicense(int clientId)
+        {
+            List<OttMainClass> classList = new List<OttMainClass>();
+            try
+            {
+                string query = "select * from OttMainClass";
+
+                if (clientId != 0)
+                {
+                    query = "select * from OttMainClass Where i=" + clientId;
+                }
+                SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection();
+                MySqlconnect.CreateTable<OttMainClass>();
+
+                classList = MySqlconnect.Query<OttMainClass>(query);
+            }
+            catch (Exception ex)
+            { }
+
+            return classList;
+        }
+
+    }
+}

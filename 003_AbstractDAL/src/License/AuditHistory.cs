@@ -1,0 +1,17 @@
+using System;
+
+namespace AbstractDAL.License
+{
+    [Serializable]
+    public class AuditHistory
+    {
+        public string UN { get; set; } //	[Username] [varchar](50) NULL,
+        public string AN { get; set; } //	[ActivityName] [varchar](100) NULL,
+        public string AD { get; set; } //	[ActivityDate] [datetime] NULL,
+        public string AF { get; set; } //	[AffectedField] [varchar](50) NULL,
+        public string DESCV { get; set; } //	[Description] [varchar](max) NULL,
+        public string ADID { get; set; } //	[ActivityDeviceId] [varchar](300) NULL,
+        public int SR { get; set; } //	[status] [int] NULL,
+        public int CC { get; set; } //	[ClinetId] [int] NULL
+    }
+}

@@ -1,0 +1,37 @@
+namespace AbstractDAL.NewLivePlayer.Model
+{
+    /// <summary>
+    /// Property names are the keys used for exchange, so renaming any of them breaks the mapping to
+    /// stored or received data; a missing key leaves strings null and ints zero.
+    /// </summary>
+    public class ClassLectureDetails
+    {
+        public string mc { get; set; }
+
+        public string c { get; set; }
+
+        public string d { get; set; }
+
+        public string a { get; set; }
+
+        public int i { get; set; }
+
+        public string n { get; set; }
+
+        public string u { get; set; }
+
+        public string t { get; set; }
+
+        public string ui { get; set; }
+
+        public string lt { get; set; }
+
+        public string lufl { get; set; }
+
+        public int sr { get; set; }
+
+        public string lcn { get; set; }
+
+        public string dv { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using PortableDeviceApiLib;
+using System.Collections.ObjectModel;
+using System.Runtime.CompilerServices;
+
+namespace AbstractDAL.Portable
+{
+	/// <summary>
+	/// Holds PortableDevice entries; Refresh leaves the list as it is.
+	/// </summary>
+	public class PortableDeviceCollection : Collection<PortableDevice>
+	{
+		/// <summary>
+		/// Readonly, so it can only be assigned in the constructor.
+		/// </summary>
+		private readonly PortableDeviceManager _deviceManager;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public PortableDeviceCollection()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void Refresh()
+		{
+		}
+	}
+}
