@@ -4,10 +4,10 @@ using System.Text;
 using NCiphers.Hashing; 
 using NCiphers.Exceptions; 
 using NCiphers.Util;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.IO;
-using DidX.BouncyCastle.Crypto.Engines;
-using DidX.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.IO;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Parameters;
 
 namespace NCiphers.Ciphers
 {
@@ -598,8 +598,8 @@ namespace NCiphers.Ciphers
                                 decryptedOutputStream.Write(buffer, 0, bytesProcessed);
                             }
 
-                            return outputStream.ToArray();
                         }
+                        return outputStream.ToArray();
                     }
                 }
                 catch (InvalidCipherTextException iex)

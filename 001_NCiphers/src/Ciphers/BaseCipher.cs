@@ -2,8 +2,8 @@ using System;
 using NCiphers.Hashing; 
 using NCiphers.Util;
 using System.IO;
-using DidX.BouncyCastle.Crypto.Paddings;
-using DidX.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Paddings;
+using Org.BouncyCastle.Crypto;
 
 namespace NCiphers.Ciphers
 {

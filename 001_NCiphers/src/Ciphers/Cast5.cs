@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.Engines;
-using DidX.BouncyCastle.Crypto.IO;
-using DidX.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.IO;
+using Org.BouncyCastle.Crypto.Parameters;
 using NCiphers.Exceptions;
 using NCiphers.Hashing;
 using NCiphers.Util;
@@ -356,7 +356,7 @@ namespace NCiphers.Ciphers
 
                 return outStream.ToArray();                
             }
-            catch (DidX.BouncyCastle.Crypto.DataLengthException ex)
+            catch (Org.BouncyCastle.Crypto.DataLengthException ex)
             {
                 throw new DataException(ex.Message, ex);
             }
@@ -368,7 +368,7 @@ namespace NCiphers.Ciphers
             {
                 try
                 {
-                    using (MemoryStream decryptedStream = new MemoryStream())
+                    MemoryStream decryptedStream = new MemoryStream();
                     using (CipherStream cipherStream = new CipherStream(decryptedStream, null, cipher))
                     {
                         int bytesRead;
@@ -379,14 +379,14 @@ namespace NCiphers.Ciphers
                             cipherStream.Write(buffer, 0, bytesRead);                            
                         }
 
-                        return decryptedStream.ToArray();
                     }
+                    return decryptedStream.ToArray();
                 }
                 catch (InvalidCipherTextException ex)
                 {
                     throw new CipherException(ex.Message, ex);
                 }
-                catch (DidX.BouncyCastle.Crypto.DataLengthException ex)
+                catch (Org.BouncyCastle.Crypto.DataLengthException ex)
                 {
                     throw new DataException(ex.Message, ex);
                 }

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.Parameters;
-using DidX.BouncyCastle.Crypto.Engines;
-using DidX.BouncyCastle.Crypto.IO;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.IO;
 
 using NCiphers.Exceptions;
 using NCiphers.Util;
@@ -31,7 +31,7 @@ namespace NCiphers.Ciphers {
         /// Initializes the cipher with default settings.
         /// </summary>
         public Cast6() : base() {
-            validKeySizes = new int[] { 128, 160, 192, 224, 256 };
+            validKeySizes = new int[] { 16, 20, 24, 28, 32 };
             Padding = CipherPaddingMode.Pkcs7;
             Mode = CipherBlockMode.CBC;
             PasswordHashFunction = HashAlgorithms.SHA256;
@@ -288,8 +288,8 @@ namespace NCiphers.Ciphers {
                             while ((readed = encryptedStream.Read(buffer, 0, buffer.Length)) > 0) {
                                 cryptoStream.Write(buffer, 0, readed);
                             }
-                            return decryptedStream.ToArray();
                         }
+                        return decryptedStream.ToArray();
                     }
                 } catch (InvalidCipherTextException ex) {
                     throw new Exceptions.CipherException(ex.Message, ex);

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.Parameters;
-using DidX.BouncyCastle.Crypto.Engines;
-using DidX.BouncyCastle.Crypto.IO;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.IO;
 
 using NCiphers.Exceptions;
 using NCiphers.Util;
@@ -19,7 +19,7 @@ namespace NCiphers.Ciphers {
         private const int DEFAULT_BUFFER_SIZE = 1024 * 1024;
 
         public Des() : base() {
-            validKeySizes = new int[] { 7 };
+            validKeySizes = new int[] { 8 };
             Init(validKeySizes, new DesEngine().GetBlockSize());
             Padding = CipherPaddingMode.Pkcs7;
             Mode = CipherBlockMode.CBC;
@@ -276,8 +276,8 @@ namespace NCiphers.Ciphers {
                             while ((readed = encryptedStream.Read(buffer, 0, buffer.Length)) > 0) {
                                 cryptoStream.Write(buffer, 0, readed);
                             }
-                            return decryptedStream.ToArray();
                         }
+                        return decryptedStream.ToArray();
                     }
                 } catch (InvalidCipherTextException ex) {
                     throw new Exceptions.CipherException(ex.Message, ex);

@@ -1,14 +1,14 @@
 using System;
 using System.IO;
 using System.Text;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.IO;
-using DidX.BouncyCastle.Crypto.Modes;
-using DidX.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.IO;
+using Org.BouncyCastle.Crypto.Modes;
+using Org.BouncyCastle.Crypto.Parameters;
 using NCiphers.Hashing;
 using NCiphers.Exceptions;
 using NCiphers.Util;
-using DidX.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Engines;
 
 namespace NCiphers.Ciphers
 {
@@ -96,7 +96,7 @@ namespace NCiphers.Ciphers
         /// </summary>
         public int BlockSize
         {
-            get { return blockSize; }
+            get { return i; }
         }
 
         /// <summary>

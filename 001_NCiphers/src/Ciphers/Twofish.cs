@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.Engines;
-using DidX.BouncyCastle.Crypto.Parameters;
-using DidX.BouncyCastle.Crypto.IO;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Crypto.IO;
 
 using NCiphers.Exceptions;
 using NCiphers.Util;
@@ -387,8 +387,8 @@ namespace NCiphers.Ciphers
 								cs.Write(buffer, 0, bytesRead);
 							}
 
-							return ms.ToArray();
 						}
+						return ms.ToArray();
 					}
 				}
 				catch (InvalidCipherTextException e)

@@ -1,5 +1,5 @@
 using System;
-using DidX.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto;
 
 namespace NCiphers.Exceptions
 {

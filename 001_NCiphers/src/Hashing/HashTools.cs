@@ -1,10 +1,10 @@
 using System;
 using System.Text;
-using DidX.BouncyCastle.Crypto.Digests;
+using Org.BouncyCastle.Crypto.Digests;
 using System.IO;
 using NCiphers.Util;
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Utilities.Encoders;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Utilities.Encoders;
 
 namespace NCiphers.Hashing
 {
@@ -117,7 +117,7 @@ namespace NCiphers.Hashing
 
         private static String ToHexString(Byte[] data)
         {
-            return Hex.ToHexString(data);
+            return Org.BouncyCastle.Utilities.Encoders.Hex.ToHexString(data);
         }
 
         // Digests

@@ -1,5 +1,5 @@
-using DidX.BouncyCastle.Crypto.Paddings;
-using DidX.BouncyCastle.Security;
+using Org.BouncyCastle.Crypto.Paddings;
+using Org.BouncyCastle.Security;
 
 namespace NCiphers.Padding
 {

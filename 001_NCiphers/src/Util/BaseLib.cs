@@ -1,10 +1,10 @@
 using System;
 using System.Text;
 
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Crypto.Engines;
-using DidX.BouncyCastle.Crypto.Modes;
-using DidX.BouncyCastle.Crypto.Paddings;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Modes;
+using Org.BouncyCastle.Crypto.Paddings;
 
 namespace NCiphers.Util
 {
@@ -205,7 +205,7 @@ namespace NCiphers.Util
         /// </summary>
         /// <remarks>Init is not usually needed.</remarks>
         /// <param name="random">A random source</param>
-        public void Init(DidX.BouncyCastle.Security.SecureRandom random)
+        public void Init(Org.BouncyCastle.Security.SecureRandom random)
         {
         }
 

@@ -1,6 +1,6 @@
-using DidX.BouncyCastle.Crypto;
-using DidX.BouncyCastle.Security;
-using DidX.BouncyCastle.Utilities.Encoders;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.Utilities.Encoders;
 
 namespace NCiphers.Util
 {
@@ -8,7 +8,7 @@ namespace NCiphers.Util
     {
         public static string ToHexString(byte[] ba)
         {
-            return DidX.BouncyCastle.Utilities.Encoders.Hex.ToHexString(ba);
+            return Org.BouncyCastle.Utilities.Encoders.Hex.ToHexString(ba);
         }
 
         public static byte[] DoFinal(IDigest digest)

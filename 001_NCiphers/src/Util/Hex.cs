@@ -1,4 +1,4 @@
-using DidX.BouncyCastle.Utilities.Encoders;
+using Org.BouncyCastle.Utilities.Encoders;
 
 namespace NCiphers.Util
 {
@@ -9,12 +9,12 @@ namespace NCiphers.Util
         /// </summary>
         public static byte[] Decode(string data)
         {
-            return DidX.BouncyCastle.Utilities.Encoders.Hex.Decode(data);
+            return Org.BouncyCastle.Utilities.Encoders.Hex.Decode(data);
         }
 
         public static string Encode(byte[] data)
         {
-            return DidX.BouncyCastle.Utilities.Encoders.Hex.ToHexString(data);
+            return Org.BouncyCastle.Utilities.Encoders.Hex.ToHexString(data);
         }
     }
 }  

@@ -12,7 +12,7 @@ namespace AbstractDAL.AdminUtility
             string dbPath = System.Configuration.ConfigurationManager.AppSettings["DbPath"];
             dbPath = dbPath + "MercuryContent.sqlite";
             SQLiteConnection sqlite_connection_to_queston;
-            sqlite_connection_to_queston = new SQLiteConnection(dbPath);
+            sqlite_connection_to_queston = SQLiteDatabase.Open(dbPath);
             return sqlite_connection_to_queston;
         }
 
@@ -25,9 +25,9 @@ namespace AbstractDAL.AdminUtility
             {
                 SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection();
                 MySqlconnect.RunInTransaction(
-                    c =>
+                    () =>
                     {
-                        c.Execute(query, (args ?? new List<string>()).ToArray());
+                        MySqlconnect.Execute(query, (args ?? new List<string>()).ToArray());
                         success = 1;
                     }
                     );

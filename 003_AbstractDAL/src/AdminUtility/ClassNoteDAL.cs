@@ -18,9 +18,9 @@ namespace AbstractDAL.AdminUtility
                 "VALUES (NULL, ?, ?, ?, ?);";
                 SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection();
                 MySqlconnect.RunInTransaction(
-                                      c =>
+                                      () =>
                                   {
-                                      SQLiteCommand s = c.CreateCommand(stmts3, classNote.ClassId, classNote.NoteTitle, classNote.NoteDescription, classNote.NoteType);
+                                      SQLiteCommand s = MySqlconnect.CreateCommand(stmts3, classNote.ClassId, classNote.NoteTitle, classNote.NoteDescription, classNote.NoteType);
                                       s.ExecuteNonQuery();
                                   }
                 );

@@ -15,12 +15,12 @@ namespace AbstractDAL.AdminUtility
         {
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(Constants.Path);
+                SQLiteConnection conn = SQLiteDatabase.Open(Constants.Path);
                 
                 // Waits up to 60 seconds on a locked database before failing, so concurrent
                 // writers queue instead of erroring at once.
                 conn.BusyTimeout = TimeSpan.FromSeconds(60);
-                conn.Execute("PRAGMA journal_mode=WAL;");
+                conn.ExecuteScalar<string>("PRAGMA journal_mode=WAL;");
                 conn.Execute("PRAGMA synchronous = NORMAL;");
 
                 // Creates tblNorritorUser if it is absent, so reads work on a fresh database.
@@ -37,7 +37,7 @@ namespace AbstractDAL.AdminUtility
         public static int ExecuteWrite(string query, List<string> args)
         {
             return Retry(c => {
-                return c.Execute(query, args);
+                return c.Execute(query, args.ToArray());
             });
         }       
     }

@@ -18,9 +18,9 @@ namespace AbstractDAL.AdminUtility
 
                 SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
                 connection.RunInTransaction(
-                                      c =>
+                                      () =>
                                   {
-                                      SQLiteCommand s = c.CreateCommand(stmts3, course.n, course.ui, course.lc, course.cc);
+                                      SQLiteCommand s = connection.CreateCommand(stmts3, course.n, course.ui, course.lc, course.cc);
                                       s.ExecuteNonQuery();
                                   }
                 );

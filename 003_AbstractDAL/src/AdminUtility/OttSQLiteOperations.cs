@@ -14,7 +14,7 @@ namespace AbstractDAL.AdminUtility
         public static SQLite.SQLiteConnection InitializeConnection()
         {
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppData/onlineplayer.db");
-            return new SQLite.SQLiteConnection(path);
+            return SQLiteDatabase.Open(path);
         }
 
         /// <summary>

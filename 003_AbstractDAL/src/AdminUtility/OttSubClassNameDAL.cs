@@ -19,9 +19,9 @@ namespace AbstractDAL.AdminUtility
 
                 SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
                 connection.RunInTransaction(
-                                      c =>
+                                      () =>
                                   {
-                                      c.Execute(stmts3, course.n, course.ui, course.ct, course.lc, course.pw, course.cpw, course.cc);
+                                      connection.Execute(stmts3, course.n, course.ui, course.ct, course.lc, course.pw, course.cpw, course.cc);
                                   }
                 );
 

@@ -1,9 +1,11 @@
+using SQLite;
 using System;
 
 namespace AbstractDAL.License
 {
     public class OttMainClass
     {
+        [PrimaryKey, AutoIncrement]
         public int i { get; set; }   // UniqueId INTEGER ( autoincrement is also applied Manually while create model in sqlite or ms sql)
         public string n { get; set; } // ProductName TEXT
         public string ui { get; set; }  // UniqueClassId TEXT

@@ -1,5 +1,4 @@
 using PortableDeviceApiLib;
-using PortableDeviceTypesLib;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 

@@ -19,11 +19,11 @@ namespace AbstractDAL.AdminUtility.Sql
         {
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(_dbPath);
+                SQLiteConnection conn = SQLiteDatabase.Open(_dbPath);
                 // Uses the same 60-second lock wait and WAL mode as the Norritor connection, but
                 // creates no table, so the tables must already exist.
                 conn.BusyTimeout = TimeSpan.FromSeconds(60);
-                conn.Execute("PRAGMA journal_mode=WAL;");
+                conn.ExecuteScalar<string>("PRAGMA journal_mode=WAL;");
                 return conn;
             }
             catch (Exception ex)
@@ -36,7 +36,7 @@ namespace AbstractDAL.AdminUtility.Sql
         {
             return Retry(c =>
             {
-                return c.Execute(query, args);
+                return c.Execute(query, args.ToArray());
             });
         }
     }

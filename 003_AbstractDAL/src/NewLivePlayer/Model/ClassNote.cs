@@ -11,19 +11,20 @@ namespace AbstractDAL.NewLivePlayer.Model
     {
         public string mc { get; set; }
 
-        public string c { get; set; }
+        public string ClassId { get; set; }
 
-        public string n { get; set; }
+        public string NoteTitle { get; set; }
 
         public string ui { get; set; }
 
-        public string nd { get; set; }
+        public string NoteDescription { get; set; }
 
         public string nud { get; set; }
 
-        public int i { get; set; }
+        [SQLite.PrimaryKey, SQLite.AutoIncrement]
+        public int Id { get; set; }
 
-        public string nt { get; set; }
+        public string NoteType { get; set; }
 
         public int cc { get; set; }
     }

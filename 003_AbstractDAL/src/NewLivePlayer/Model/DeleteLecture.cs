@@ -1,3 +1,4 @@
+using SQLite;
 using System;
 
 
@@ -8,19 +9,24 @@ namespace AbstractDAL.NewLivePlayer.Model
     /// written.
     /// </summary>
     [Serializable]
+    [Table("ClassLectures")]
     public class DeleteLecture : object
     {
 
+        [Column("ClassName")]
         public string mc { get; set; }
 
+        [Column("SubClassName")]
         public string c { get; set; }
 
+        [PrimaryKey, AutoIncrement]
         public int i { get; set; }
 
         public string ldb { get; set; }
 
         public string ldd { get; set; }
 
+        [Column("UniqueId")]
         public string ui { get; set; }
 
         public int sr { get; set; }

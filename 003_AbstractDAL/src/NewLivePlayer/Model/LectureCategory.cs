@@ -1,3 +1,4 @@
+using SQLite;
 namespace AbstractDAL.NewLivePlayer.Model
 {
     /// <summary>
@@ -6,12 +7,15 @@ namespace AbstractDAL.NewLivePlayer.Model
     public class LectureCategory
     {
 
+        [PrimaryKey, AutoIncrement]
         public int i { get; set; }
 
+        [Column("UniqueId")]
         public string ui { get; set; }
 
         public string n { get; set; }
 
+        [Column("ClientCode")]
         public int cc { get; set; }
     }
 }

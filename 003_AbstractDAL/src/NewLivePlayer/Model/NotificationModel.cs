@@ -1,9 +1,11 @@
+using SQLite;
 namespace AbstractDAL.NewLivePlayer.Model
 {
     /// <summary>
     /// All fields are strings except notificationTime, so parsing and validation of times and
     /// durations happen elsewhere.
     /// </summary>
+    [Table("Notifications")]
     public class NotificationModel
     {
         public string notificationId { get; set; }

@@ -115,6 +115,13 @@ namespace AbstractDAL.NewLivePlayer.Model
 			set;
 		}
 
+		public string Timestamp { get; set; }
+		public string UserId { get; set; }
+		public string UserName { get; set; }
+		public string LectureName { get; set; }
+		public string Folder { get; set; }
+		public int ClientId { get; set; }
+
 		/// <summary>
 		/// Parameterless constructor lets callers create the object first and fill properties
 		/// afterward.

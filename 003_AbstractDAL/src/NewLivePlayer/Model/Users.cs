@@ -256,5 +256,28 @@ namespace AbstractDAL.NewLivePlayer.Model
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
+
+		public string UniqueId { get; set; }
+		public string Name { get; set; }
+		public string EmailId { get; set; }
+		public string Institution { get; set; }
+		public string ValidUpTo { get; set; }
+		public string ClientId { get; set; }
+		public string UserType { get; set; }
+		public string Activate { get; set; }
+		[SQLite.Column("NoOfDevicesUsedPerBatch")]
+		public string NoOfDevicesUsederBatchCount { get; set; }
+		public string TotalNoOfDevices { get; set; }
+		public string AllowLaptops { get; set; }
+		public string AllowDoubleDisplay { get; set; }
+		public string AllowUsb { get; set; }
+		public string MaxAllowedLogins { get; set; }
+		public string CurrentCount { get; set; }
+		public string IsAlertFirstTimeShown { get; set; }
+		public string IsAlertSecondTimeShown { get; set; }
+		public string CreateDate { get; set; }
+		public string EmulatorName { get; set; }
+		public string AllowEmulator { get; set; }
+		public string LicenseType { get; set; }
 	}
 }

@@ -1,8 +1,9 @@
 using System;
+using NCiphers.Util;
 
-namespace NCiphers.Util
+namespace NCiphers.Hashing
 {
-    internal class CRC2
+    internal class CRC32
     {
 
         #region Instance Fields
@@ -88,6 +89,24 @@ namespace NCiphers.Util
         public void update(byte[] buf)
         {
             update(buf, 0, buf.Length);
+        }
+
+        public void Update(byte[] buf, int len)
+        {
+            update(buf, 0, len);
+        }
+
+        /// <summary>
+        /// The low length bytes of value, most significant first.
+        /// </summary>
+        public static byte[] toBytes(long value, int length)
+        {
+            byte[] result = new byte[length];
+            for (int c = length - 1; c >= 0; c--, value >>= 8)
+            {
+                result[c] = (byte)value;
+            }
+            return result;
         }
     }
 }

@@ -1,0 +1,13 @@
+CREATE TABLE IF NOT EXISTS tbluser (UniqueId TEXT, Name TEXT, EmailId TEXT, Institution TEXT, ValidUpTo TEXT, ClientId TEXT, UserType TEXT, Activate TEXT, NoOfDevicesUsedPerBatch TEXT, TotalNoOfDevices TEXT, AllowLaptops TEXT, AllowDoubleDisplay TEXT, AllowUsb TEXT, MaxAllowedLogins TEXT, CurrentCount TEXT, IsAlertFirstTimeShown TEXT, IsAlertSecondTimeShown TEXT, CreateDate TEXT, EmulatorName TEXT, AllowEmulator TEXT, LicenseType TEXT);
+CREATE TABLE IF NOT EXISTS tblAuditHistory (CheckpointTime TEXT, IpAddress TEXT, AuditResult TEXT, AccessTime TEXT, HardwareId TEXT, CurrentCount TEXT, MaxAllowedLogins TEXT, Uid TEXT, Name TEXT, EmailId TEXT, Status TEXT, ClientCode INTEGER);
+CREATE TABLE IF NOT EXISTS tblUserUploadHistory (Timestamp TEXT, UserId TEXT, UserName TEXT, LectureName TEXT, Folder TEXT, ClientId INTEGER);
+CREATE TABLE IF NOT EXISTS tblNorritorUser (UniqueId TEXT, Name TEXT, EmailId TEXT, Institution TEXT, ValidUpTo TEXT, ClientId INTEGER, SubjectName TEXT, CreateDate TEXT);
+CREATE TABLE IF NOT EXISTS ClassForLicense (i INTEGER PRIMARY KEY AUTOINCREMENT, n TEXT, ui TEXT, ClassType TEXT, lc INTEGER, ClientCode INTEGER, cti INTEGER);
+CREATE TABLE IF NOT EXISTS LectureCategory (i INTEGER PRIMARY KEY AUTOINCREMENT, UniqueId TEXT, n TEXT, ClientCode INTEGER);
+CREATE TABLE IF NOT EXISTS Lectures (LectureId INTEGER PRIMARY KEY AUTOINCREMENT, UniqueId TEXT, LectureType TEXT, ClassName TEXT, SubClassName TEXT, ClientCode INTEGER);
+CREATE TABLE IF NOT EXISTS ClassLectures (i INTEGER PRIMARY KEY AUTOINCREMENT, ClassName TEXT, SubClassName TEXT, d TEXT, a TEXT, n TEXT, u TEXT, ThumbnailPath TEXT, UniqueId TEXT, LectureType TEXT, lufl TEXT, sr INTEGER, lcn TEXT, dv TEXT, BatchName TEXT, ldb TEXT, ldd TEXT, ClientCode INTEGER);
+CREATE TABLE IF NOT EXISTS NorritorCourses (i INTEGER PRIMARY KEY AUTOINCREMENT, CourseId TEXT, d REAL, UniqueId TEXT, v TEXT, mc TEXT, ClientCode INTEGER);
+CREATE TABLE IF NOT EXISTS Notifications (notificationId TEXT, course TEXT, lecture TEXT, lectureBy TEXT, lectureDuration TEXT, lectureStart TEXT, classType TEXT, notificationType TEXT, notificationTime REAL, courseCode TEXT);
+CREATE TABLE IF NOT EXISTS ClassNote (Id INTEGER PRIMARY KEY AUTOINCREMENT, mc TEXT, ClassId TEXT, NoteTitle TEXT, ui TEXT, NoteDescription TEXT, nud TEXT, NoteType TEXT, cc INTEGER);
+CREATE TABLE IF NOT EXISTS OttMainClass (i INTEGER PRIMARY KEY AUTOINCREMENT, n TEXT, ui TEXT, lc INTEGER, cc INTEGER);
+CREATE TABLE IF NOT EXISTS OttSubClass (i INTEGER PRIMARY KEY AUTOINCREMENT, n TEXT, ui TEXT, ct TEXT, lc INTEGER, pw TEXT, cpw TEXT, cc INTEGER);

@@ -1,0 +1,6 @@
+namespace AbstractDAL.USBDevices
+{
+    public class UsbDisk
+    {
+    }
+}
