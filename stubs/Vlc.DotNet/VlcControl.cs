@@ -1,0 +1,179 @@
+// Stand-in for Vlc.DotNet.Forms / Vlc.DotNet.Core (the VLC renderer): a plain control that keeps the
+// media it is given, plays and pauses it, and raises the events that the program attaches. It
+// decodes nothing: the media's duration is unknown (zero) and it has no audio tracks.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Vlc.DotNet.Core
+{
+    public class VlcMediaPlayerPositionChangedEventArgs : EventArgs
+    {
+        public VlcMediaPlayerPositionChangedEventArgs(float newPosition)
+        {
+            NewPosition = newPosition;
+        }
+
+        public float NewPosition { get; }
+    }
+
+    public class VlcMediaPlayerTimeChangedEventArgs : EventArgs
+    {
+        public VlcMediaPlayerTimeChangedEventArgs(long newTime)
+        {
+            NewTime = newTime;
+        }
+
+        public long NewTime { get; }
+    }
+
+    public class VlcMediaPlayerStoppedEventArgs : EventArgs
+    {
+    }
+
+    public class VlcMediaPlayerPlayingEventArgs : EventArgs
+    {
+    }
+
+    public class VlcMediaPlayerEncounteredErrorEventArgs : EventArgs
+    {
+    }
+
+    public class VlcMedia
+    {
+        internal VlcMedia(FileInfo file)
+        {
+            File = file;
+        }
+
+        public FileInfo File { get; }
+
+        public TimeSpan Duration
+        {
+            get { return TimeSpan.Zero; }
+        }
+    }
+}
+
+namespace Vlc.DotNet.Forms
+{
+    using Vlc.DotNet.Core;
+
+    public class VlcLibDirectoryNeededEventArgs : EventArgs
+    {
+        public DirectoryInfo VlcLibDirectory { get; set; }
+    }
+
+    public class AudioTracks
+    {
+        public int Count
+        {
+            get { return 0; }
+        }
+    }
+
+    public class AudioManagement
+    {
+        public AudioTracks Tracks { get; } = new AudioTracks();
+
+        public int Volume { get; set; } = 100;
+
+        public bool IsMute { get; set; }
+    }
+
+    public class VideoManagement
+    {
+        public string AspectRatio { get; set; }
+    }
+
+    public class VlcControl : Control
+    {
+        private VlcMedia media;
+        private bool libraryFound;
+
+        public DirectoryInfo VlcLibDirectory { get; set; }
+
+        public AudioManagement Audio { get; } = new AudioManagement();
+
+        public VideoManagement Video { get; } = new VideoManagement();
+
+        public bool IsPlaying { get; private set; }
+
+        public event EventHandler<VlcLibDirectoryNeededEventArgs> VlcLibDirectoryNeeded;
+        public event EventHandler<VlcMediaPlayerPlayingEventArgs> Playing;
+        public event EventHandler<VlcMediaPlayerPositionChangedEventArgs> PositionChanged;
+        public event EventHandler<VlcMediaPlayerTimeChangedEventArgs> TimeChanged;
+        public event EventHandler<VlcMediaPlayerStoppedEventArgs> Stopped;
+        public event EventHandler<VlcMediaPlayerEncounteredErrorEventArgs> EncounteredError;
+
+        public void SetMedia(FileInfo file, params string[] options)
+        {
+            media = new VlcMedia(file);
+        }
+
+        public VlcMedia GetCurrentMedia()
+        {
+            return media;
+        }
+
+        /// <summary>
+        /// Asks once for the library folder (VlcLibDirectoryNeeded), then plays the media set.
+        /// </summary>
+        public void Play()
+        {
+            if (!libraryFound)
+            {
+                var args = new VlcLibDirectoryNeededEventArgs();
+                VlcLibDirectoryNeeded?.Invoke(this, args);
+                VlcLibDirectory = args.VlcLibDirectory;
+                libraryFound = true;
+            }
+            if (media == null)
+            {
+                EncounteredError?.Invoke(this, new VlcMediaPlayerEncounteredErrorEventArgs());
+                return;
+            }
+            IsPlaying = true;
+            Playing?.Invoke(this, new VlcMediaPlayerPlayingEventArgs());
+        }
+
+        public void Play(FileInfo file, params string[] options)
+        {
+            SetMedia(file, options);
+            Play();
+        }
+
+        public void Pause()
+        {
+            IsPlaying = !IsPlaying;
+        }
+
+        public void Stop()
+        {
+            IsPlaying = false;
+            Stopped?.Invoke(this, new VlcMediaPlayerStoppedEventArgs());
+        }
+
+        /// <summary>
+        /// Moves the play position (0 to 1) and raises PositionChanged and TimeChanged.
+        /// </summary>
+        public float Position
+        {
+            get { return position; }
+            set
+            {
+                position = value;
+                PositionChanged?.Invoke(this, new VlcMediaPlayerPositionChangedEventArgs(value));
+                TimeChanged?.Invoke(this, new VlcMediaPlayerTimeChangedEventArgs((long)(value * GetCurrentMediaDuration())));
+            }
+        }
+
+        private float position;
+
+        private double GetCurrentMediaDuration()
+        {
+            return media == null ? 0 : media.Duration.TotalMilliseconds;
+        }
+    }
+}
