@@ -130,7 +130,7 @@ namespace PresentationControls
             var wanted = checkedItems.Cast<object>().ToList();
             foreach (ObjectSelectionWrapper<T> entry in items)
             {
-                if (wanted.Any(w => w.Equals(entry.Item)))
+                if (wanted.Any(w => entry.Item.Equals(w)))
                 {
                     entry.Checked = true;
                 }

@@ -10,9 +10,8 @@ using AbstractDAL.NewLivePlayer;
 using AbstractDAL.NewLivePlayer.Model;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;
-using Patagames.Pdf.Net.Controls.WinForms;
-using BoxedAppSDK.PlugIn;
-using AbstractDAL.NewLivePlayer.Exp;
+using UserDetails = BelnoTor.LivePlayer.Model.UserDetails;
+using UserProduct = BelnoTor.LivePlayer.Model.UserProduct;
 
 namespace BelnoTor.LivePlayer
 {

@@ -1,4 +1,3 @@
-using CheckBoxComboBox;
 using Google.Cloud.Firestore;
 using Newtonsoft.Json;
 using System;
@@ -10,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BelnoTor.BoxedDAL;
 using BelnoTor.LivePlayer.Model;
 using AbstractDAL.NewLivePlayer.Model;
 using BelnoTor.Constants;

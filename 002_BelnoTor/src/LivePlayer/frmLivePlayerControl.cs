@@ -1,8 +1,5 @@
-using AbstractDAL.Basic.ViewModels;
-using AxWMPLib;
 using Google.Cloud.Firestore;
 using Newtonsoft.Json;
-using BelnoTor.BoxedDAL;
 using BelnoTor.LivePlayer.Model;
 using System;
 using System.ComponentModel;
@@ -10,7 +7,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using VisioForge.Types;
 using BelnoTor.Constants;
 
 namespace BelnoTor.LivePlayer

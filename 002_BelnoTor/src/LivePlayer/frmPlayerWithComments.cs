@@ -1,7 +1,6 @@
 using AbstractDAL;
 using AbstractDAL.NewLivePlayer.Model;
 using AbstractDAL.OldPlayer.Model;
-using BoxedAppSDK;
 using Google.Cloud.Firestore;
 using Newtonsoft.Json;
 using BelnoTor.LivePlayer.Model;
@@ -15,18 +14,12 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using BelnoTor.Models;
-using BelnoTor.LiveStreamApi;
 using System.Drawing;
-using MateralWaterMark.Controls;
-using Patagames.Windows.Forms;
-using Patagames.Pdf.Net;
-using Patagames.Pdf.Enums;
-using Patagames.Pdf.Net.Controls.WinForms;
-using JALRATOAdmin;
 using BelnoTor.LivePlayer.Properties;
 using Vlc.DotNet.Core;
 using Vlc.DotNet.Forms;
+using UserDetails = BelnoTor.LivePlayer.Model.UserDetails;
+using UserProduct = BelnoTor.LivePlayer.Model.UserProduct;
 
 namespace BelnoTor.LivePlayer
 {

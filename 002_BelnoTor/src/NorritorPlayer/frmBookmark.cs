@@ -8,6 +8,7 @@ namespace BelnoTor.NorritorPlayer
     public class frmBookmark : Form
     {
         private NorritorLogin user;
+        public frmMediaPlayer mainForm;
         public NorritorLogin userObj
         {
             get { return user; }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using WindowDisplayAffinity = BelnoTor.DisplayAffinity;
 
 namespace BelnoTor.NorritorPlayer
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EConTech.Windows.MACUI;
+using WindowDisplayAffinity = BelnoTor.DisplayAffinity;
 
 namespace BelnoTor.NorritorPlayer
 {

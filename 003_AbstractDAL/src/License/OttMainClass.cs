@@ -22,5 +22,9 @@ namespace AbstractDAL.License
         public string ct { get; set; }   // licenseType TEXT
         public string pw { get; set; }   //Password Input 
         public string cpw { get; set; }   //Confrim Password Input 
+        public string _id { get; set; }
+        public string ModuleAccess { get; set; }
+        public int Filled { get; set; }
+        public int Limit { get; set; }
     }
 }

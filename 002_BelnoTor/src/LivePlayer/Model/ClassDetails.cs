@@ -13,5 +13,6 @@ namespace BelnoTor.LivePlayer.Model
         public string Name { get; set; }
         [JsonProperty("ct")]
         public string ContentType { get; set; }
+        public string SectionName { get; set; }
     }
 }

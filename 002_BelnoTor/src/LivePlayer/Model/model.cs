@@ -228,6 +228,16 @@ namespace BelnoTor.LivePlayer.Model
         {
             get; set;
         }
+        public String Id { get; set; }
+        public String UniqueId { get; set; }
+        public String InstituteId { get; set; }
+        public String ProductRefId { get; set; }
+        public String RefData { get; set; }
+        public String RefType { get; set; }
+        public String Source { get; set; }
+        public Boolean IsCustomerData { get; set; }
+        public Boolean HasCompletedStudy { get; set; }
+        public AbstractDAL.NewLivePlayer.Model.LiveUser User { get; set; }
     }
     [FirestoreData]
     public class UserProduct

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BelnoTor.LivePlayer.Model;
 using System;
 
 
@@ -76,5 +78,27 @@ namespace AbstractDAL.NewLivePlayer.Model
 
         public bool pdd { get; set; } = true;
 
+
+        public string Id { get; set; }
+        public string UserId { get; set; }
+        public string InstituteId { get; set; }
+        public string Name { get; set; }
+        public string EmailId { get; set; }
+        public string MobileNo { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public List<PlayList> PlayList { get; set; }
+        public Validity ValidityLog { get; set; }
+
+        /// <summary>
+        /// The user's current subscription period.
+        /// </summary>
+        [Serializable]
+        public class Validity
+        {
+            public DateTime StartValidity { get; set; }
+            public DateTime EndValidity { get; set; }
+            public bool HasExpired { get; set; }
+        }
     }
 }

@@ -23,5 +23,8 @@ namespace AbstractDAL.OldPlayer.Model
         public double ls { get; set; }
         public string ldit { get; set; }
         public string lsit { get; set; }
+        public string Module_ID { get; set; }
+        public string SubscriptionId { get; set; }
+        public bool isOnTrial { get; set; }
     }
 }

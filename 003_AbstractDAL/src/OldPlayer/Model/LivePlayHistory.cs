@@ -33,5 +33,17 @@ namespace AbstractDAL.OldPlayer.Model
 		public bool lpt { get; set; }
 
 		public string pn { get; set; }
+
+		public string studentId { get; set; }
+
+		public string instituteId { get; set; }
+
+		public decimal lectureDurationTime { get; set; }
+
+		public DateTime updatedOn { get; set; }
+
+		public bool isActive { get; set; }
+
+		public string watchStatusId { get; set; }
 	}
 }

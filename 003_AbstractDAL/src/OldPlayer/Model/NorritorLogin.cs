@@ -1,6 +1,7 @@
 #define TRACE
 
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.Serialization.Json;
 
@@ -436,5 +437,22 @@ namespace AbstractDAL.OldPlayer.Model
         public NorritorLogin()
         {
         }
+
+        public string Email { get { return e; } set { e = value; } }
+        public string FirstName { get { return f; } set { f = value; } }
+        public string UserName { get { return un; } set { un = value; } }
+        public string UserType { get { return ut; } set { ut = value; } }
+        public string MembershipNo { get; set; }
+        public string userPhoneNo { get; set; }
+        public string Activation { get; set; }
+        public string Type { get; set; }
+        public bool isQuiz { get; set; }
+        public double GrandTotalPrice { get; set; }
+        public List<string> Module { get; set; } = new List<string>();
+        public List<Subject> Subject { get; set; } = new List<Subject>();
+        public List<Subject> UserModules { get; set; } = new List<Subject>();
+        public List<string> ModuleNameList { get; set; } = new List<string>();
+        public List<string> SubjectNameList { get; set; } = new List<string>();
+        public List<Bookmark> Bookmark { get; set; } = new List<Bookmark>();
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace AbstractDAL.OldPlayer.Model
@@ -30,5 +31,23 @@ namespace AbstractDAL.OldPlayer.Model
 		/// </summary>
 		[JsonIgnore]
 		public string phd { get; set; }
+
+		public string playHistoryId { get; set; }
+
+		public string lectureId { get; set; }
+
+		public string lectureNo { get; set; }
+
+		public DateTime lastPlayedDate { get; set; }
+
+		public string lastPlayedDateStr { get; set; }
+
+		public double lastPosition { get; set; }
+
+		public string subscriptionName { get; set; }
+
+		public string subscrominId { get; set; }
+
+		public string userType { get; set; }
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace BelnoTor.LivePlayer.Model
@@ -25,5 +26,21 @@ namespace BelnoTor.LivePlayer.Model
         /// </summary>
         [JsonIgnore]
         public string fullName { get; set; }
+
+        public string Name { get; set; }
+        public string UserId { get; set; }
+        public string EmailId { get; set; }
+        public string MobileNo { get; set; }
+        public string LectureName { get; set; }
+        public string SubjectId { get; set; }
+        public string SubjectCode { get; set; }
+        public string SubjectName { get; set; }
+        public string filePath { get; set; }
+        public string lectureHistoryId { get; set; }
+        public int OpenCount { get; set; }
+        public DateTime StartDate { get; set; }
+        public string SectionName { get; set; }
+        public string trainingOffered { get; set; }
+        public bool IsLive { get; set; }
     }
 }
