@@ -290,11 +290,6 @@ namespace Google.Cloud.Firestore
         {
             return new CollectionReference(this, path);
         }
-
-        public DocumentReference Document(string path)
-        {
-            return new DocumentReference(this, path);
-        }
     }
 
     public class Query
@@ -490,11 +485,6 @@ namespace Google.Cloud.Firestore
             });
             return Task.FromResult(new WriteResult());
         }
-
-        public Task<WriteResult> UpdateAsync(string field, object value)
-        {
-            return UpdateAsync(new Dictionary<string, object> { { field, value } });
-        }
     }
 
     public sealed class DocumentSnapshot
@@ -534,12 +524,6 @@ namespace Google.Cloud.Firestore
                 throw new InvalidOperationException("Field " + path + " not found in document " + Reference.Path);
             }
             return (T)Store.Convert(fields[path], typeof(T));
-        }
-
-        public bool TryGetValue<T>(string path, out T value)
-        {
-            value = ContainsField(path) ? GetValue<T>(path) : default(T);
-            return ContainsField(path);
         }
 
         public T ConvertTo<T>()

@@ -78,8 +78,6 @@ namespace Vlc.DotNet.Forms
         public AudioTracks Tracks { get; } = new AudioTracks();
 
         public int Volume { get; set; } = 100;
-
-        public bool IsMute { get; set; }
     }
 
     public class VideoManagement
@@ -91,8 +89,6 @@ namespace Vlc.DotNet.Forms
     {
         private VlcMedia media;
         private bool libraryFound;
-
-        public DirectoryInfo VlcLibDirectory { get; set; }
 
         public AudioManagement Audio { get; } = new AudioManagement();
 
@@ -126,7 +122,6 @@ namespace Vlc.DotNet.Forms
             {
                 var args = new VlcLibDirectoryNeededEventArgs();
                 VlcLibDirectoryNeeded?.Invoke(this, args);
-                VlcLibDirectory = args.VlcLibDirectory;
                 libraryFound = true;
             }
             if (media == null)
@@ -138,25 +133,14 @@ namespace Vlc.DotNet.Forms
             Playing?.Invoke(this, new VlcMediaPlayerPlayingEventArgs());
         }
 
-        public void Play(FileInfo file, params string[] options)
-        {
-            SetMedia(file, options);
-            Play();
-        }
-
         public void Pause()
         {
             IsPlaying = !IsPlaying;
         }
 
-        public void Stop()
-        {
-            IsPlaying = false;
-            Stopped?.Invoke(this, new VlcMediaPlayerStoppedEventArgs());
-        }
-
         /// <summary>
-        /// Moves the play position (0 to 1) and raises PositionChanged and TimeChanged.
+        /// Moves the play position (0 to 1) and raises PositionChanged and TimeChanged, as the
+        /// renderer does while it plays.
         /// </summary>
         public float Position
         {
@@ -165,15 +149,10 @@ namespace Vlc.DotNet.Forms
             {
                 position = value;
                 PositionChanged?.Invoke(this, new VlcMediaPlayerPositionChangedEventArgs(value));
-                TimeChanged?.Invoke(this, new VlcMediaPlayerTimeChangedEventArgs((long)(value * GetCurrentMediaDuration())));
+                TimeChanged?.Invoke(this, new VlcMediaPlayerTimeChangedEventArgs((long)(value * (media == null ? 0 : media.Duration.TotalMilliseconds))));
             }
         }
 
         private float position;
-
-        private double GetCurrentMediaDuration()
-        {
-            return media == null ? 0 : media.Duration.TotalMilliseconds;
-        }
     }
 }
