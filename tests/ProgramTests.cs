@@ -2,86 +2,248 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BelnoTor;
+using BelnoTor.LivePlayer;
+using BelnoTor.LivePlayer.Model;
 using BelnoTor.NorritorPlayer;
-using Google.Cloud.Firestore;
+using MetroFramework.Controls;
 using Xunit;
 
 namespace Tests
 {
-    public class ProgramTests
+    public class ProgramTests : FormTests
     {
-        private readonly FirestoreDb db;
-
-        public ProgramTests()
+        private frmLogin ShowLogin(string userName, string password)
         {
-            // Each test gets an empty Firestore stand-in store.
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-            Environment.SetEnvironmentVariable("FIRESTORE_STUB_FILE", file);
-            db = FirestoreDb.Create("test");
+            var login = new frmLogin();
+            login.Show();
+            Field<MetroTextBox>(login, "txtUserName").Text = userName;
+            Field<MetroTextBox>(login, "txtPassword").Text = password;
+            return login;
         }
 
-        private static void Put(FirestoreDb db, string collection, string id, Dictionary<string, object> fields)
+        private void RegisterDevice(string appVersion)
         {
-            db.Collection(collection).Document(id).SetAsync(fields).Wait();
+            Put("MacIds/m1", new Dictionary<string, object> { { "MAC_ID", DeviceIdentity.GetMacAddress() }, { "AppVersion", appVersion } });
+            Put("MacIds/m2", new Dictionary<string, object> { { "MAC_ID", DeviceIdentity.GetMacIdnew() }, { "AppVersion", appVersion } });
         }
 
-        private static T Field<T>(Form form, string name)
+        private static Dictionary<string, object> Course(string section, int startsInDays, string offered)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return new Dictionary<string, object> { { "SectionName", section }, { "StartDate", DateTime.Now.AddDays(startsInDays).ToString("s") }, { "trainingOffered", offered }, { "IsLive", false } };
         }
 
-        private static void Call(Form form, string method)
+        /// <summary>
+        /// A Live user whose LoginCredentials name another current document (the code's type list)
+        /// logs in; inspect sees the course list that opens.
+        /// </summary>
+        private void LogInLive(string otherId, Action<frmLiveCoursesList> inspect)
         {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            RegisterDevice("1.0");
+            string expiry = DateTime.Now.AddYears(1).ToString("s");
+            Put("LoginCredentials/c1", new Dictionary<string, object>
+            {
+                { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" }, { "useremail", "anna" }, { "ExpiryDateTime", expiry },
+                { otherId, "x" }, { "UserId", "u1" }, { "Name", "Anna" }, { "EmailId", "anna@example.org" }, { "InstituteId", "i1" },
+                { "PlayList", new List<object> { Course("S1", 2, "Offered"), Course("S2", -10, "Offered"), Course("S3", 20, "Offered"), Course("S4", 3, "NotOffered") } }
+            });
+            Put("LoginCredentials/" + otherId, new Dictionary<string, object> { { "useremail", "bo" }, { "ExpiryDateTime", expiry }, { "email", "bo@example.org" } });
+            var login = ShowLogin("anna", "pw");
+            bool opened = false;
+            Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), form =>
+            {
+                opened = true;
+                inspect((frmLiveCoursesList)form);
+            });
+            Assert.True(opened);
         }
 
         [Fact]
         public void TheProgramStartsAtTheLoginWindow()
         {
-            using (var login = new frmLogin())
-            {
-                login.Show();
-                Application.DoEvents();
-                Assert.True(login.Visible);
-                Assert.Equal("Login", Field<Button>(login, "btnLogin").Text);
-                Assert.True(Field<TextBox>(login, "txtPassword").UseSystemPasswordChar);
-                Assert.False(Field<Panel>(login, "pnlLoading").Visible);
-            }
+            var login = new frmLogin();
+            login.Show();
+            Application.DoEvents();
+            Assert.True(login.Visible);
+            Assert.Equal("Login", Field<RoundedButton>(login, "btnLogin").Text);
+            Assert.True(Field<MetroTextBox>(login, "txtPassword").UseSystemPasswordChar);
+            Assert.False(Field<CustomPanel>(login, "pnlLoading").Visible);
         }
 
         [Fact]
         public void AnOldUserOnARegisteredDeviceLogsIn()
         {
-            Put(db, "MacIds", "m1", new Dictionary<string, object> { { "MAC_ID", DeviceIdentity.GetMacAddress() }, { "AppVersion", "1.0" } });
-            Put(db, "LoginCredentials", "c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
-            var login = new frmLogin();
-            login.Show();
-            Field<TextBox>(login, "txtUserName").Text = "anna";
-            Field<TextBox>(login, "txtPassword").Text = "pw";
-            Call(login, "btnLogin_Click");
+            RegisterDevice("1.0");
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
             Assert.Equal("c1", Program.userId);
             Assert.Equal("anna", Program.userObj.UserName);
-            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is frmMain);
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
+            Assert.NotNull(Open<frmMain>());
         }
 
         [Fact]
         public void VerifyLoginNeedsTheModeAndBothFields()
         {
-            Put(db, "LoginCredentials", "c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" } });
-            Put(db, "onlineLoginCredentials", "o1", new Dictionary<string, object> { { "UserName", "bo" }, { "Password", "pw" }, { "Login", "online" } });
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" } });
+            Put("onlineLoginCredentials/o1", new Dictionary<string, object> { { "UserName", "bo" }, { "Password", "pw" }, { "Login", "online" } });
             Assert.True(NorritorAuthentication.VerifyLogin("anna", "pw", "Live"));
             Assert.False(NorritorAuthentication.VerifyLogin("anna", "pw", "Old"));
             Assert.False(NorritorAuthentication.VerifyLogin("anna", "wrong", "Live"));
             Assert.False(NorritorAuthentication.VerifyLogin("", "", "Live"));
             Assert.True(NorritorAuthentication.VerifyLogin("bo", "pw", "online"));
             Assert.False(NorritorAuthentication.VerifyLogin("anna", "pw", "online"));
+        }
+
+        [Fact]
+        public void LoginIsRefusedOnAnUnregisteredDeviceOrWithAWrongPassword()
+        {
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" } });
+            var login = ShowLogin("anna", "pw");
+            Assert.Equal(new[] { "Invalid Login Attempt" }, Answering(DialogResult.OK, () => Call(login, "btnLogin_Click")));
+            Assert.Equal(new[] { "Invalid Login Attempt" }, Answering(DialogResult.OK, () => Call(login, "Loginform_Online_Click")));
+            Assert.Null(NorritorAuthentication.Login);
+
+            RegisterDevice("1.0");
+            Field<MetroTextBox>(login, "txtPassword").Text = "wrong";
+            Assert.Equal(new[] { "Invalid Login Attempt" }, Answering(DialogResult.OK, () => Call(login, "btnLogin_Click")));
+            Assert.Equal("", Field<MetroTextBox>(login, "txtPassword").Text);
+            Assert.True(login.Visible);
+        }
+
+        [Fact]
+        public void ANewerVersionOpensTheUpdateNoticeAndGoesNoFurther()
+        {
+            RegisterDevice("2.0");
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" } });
+            var login = ShowLogin("anna", "pw");
+            string notice = null;
+            Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), form =>
+            {
+                notice = ((frmSoftwareUpdate)form).VersionText;
+                Call(form, "btnClose_Click");
+            });
+            Assert.Contains("2.0.0.0", notice);
+            Assert.True(login.Visible);
+            Assert.Null(Open<frmPlaylist>());
+        }
+
+        [Fact]
+        public void ALiveUserSeesTheirCoursesByTab()
+        {
+            var tabs = new List<string>();
+            LogInLive("Student", courses =>
+            {
+                var control = Field<TabControl>(courses, "tabCourses");
+                tabs.AddRange(control.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(new[] { "S3", "S1", "S2" }, ((List<PlayList>)Field<DataGridView>(courses, "dgvAllCourses").DataSource).Select(p => p.SectionName));
+            });
+            Assert.Equal(new[] { "Current Week (1)", "All Courses (3)", "Past Courses (1)", "Future Courses (2)", "Not Offered (1)" }, tabs.OrderBy(t => t.StartsWith("Current") ? 0 : t.StartsWith("All") ? 1 : t.StartsWith("Past") ? 2 : t.StartsWith("Future") ? 3 : 4));
+        }
+
+        [Fact]
+        public void AUserWhoseTypesLackStudentIsToldSo()
+        {
+            string message = null;
+            LogInLive("Teacher", courses =>
+            {
+                message = Field<Label>(courses, "lblMessage").Text;
+                Assert.False(Field<TabControl>(courses, "tabCourses").Visible);
+            });
+            Assert.Equal("Selected User is Not a student.", message);
+        }
+
+        [Fact]
+        public void TheCourseListFollowsLiveStatusJoinsAboutAndCloses()
+        {
+            Environment.SetEnvironmentVariable("FirebaseProjectID", "test");
+            Environment.SetEnvironmentVariable("FirebaseCredentialPath", "file:///~/credentials.json");
+            Environment.SetEnvironmentVariable("FirebaseCollectionName", "LiveClasses");
+            Put("LiveClasses/live-I1", new Dictionary<string, object> { { "IsLive", false }, { "classDetail", new Dictionary<string, object> { { "c", new Dictionary<string, object> { { "SectionName", "S1" } } } } } });
+            try
+            {
+                LogInLive("Student", courses =>
+                {
+                    PlayList s1 = courses.liveUser.PlayList.Single(p => p.SectionName == "S1");
+                    Assert.False(s1.IsLive);
+                    db.Collection("LiveClasses").Document("live-I1").UpdateAsync(new Dictionary<string, object> { { "IsLive", true } }).Wait();
+                    Assert.True(s1.IsLive);
+
+                    var grid = Field<DataGridView>(courses, "dgvAllCourses");
+                    grid.Rows[1].Selected = true;
+                    Assert.Equal(new[] { "Once Participated you cannot continue again?" }, Answering(DialogResult.No, () => Call(courses, "btnJoin_Click")));
+                    Assert.Null(s1.UserId);
+                    Answering(DialogResult.Yes, () => Call(courses, "btnJoin_Click"));
+                    Assert.Equal(new[] { "u1", "Anna", "anna@example.org" }, new[] { s1.UserId, s1.Name, s1.EmailId });
+
+                    Assert.Contains("Version: 1.0.0.0", Answering(DialogResult.OK, () => Call(courses, "btnAbout_Click")).Single());
+                    Call(courses, "btnClose_Click");
+                    Assert.False(courses.Visible);
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FirebaseCollectionName", null);
+            }
+        }
+
+        [Fact]
+        public void OnlineLoginRemembersTheUserAndOpensThePlaylist()
+        {
+            RegisterDevice("1.0");
+            Put("onlineLoginCredentials/o1", new Dictionary<string, object> { { "UserName", "bo" }, { "Password", "p w" }, { "Login", "online" }, { "UserId", "u2" } });
+            var login = ShowLogin("bo", "p w");
+            Field<CheckBox>(login, "chkRememberMe").Checked = true;
+            Call(login, "LoginForm_Load");
+            Call(login, "Loginform_Online_Click");
+            Assert.Equal("bo,p+w,Live", Field<string>(login, "remPass"));
+            Assert.Equal("online", NorritorAuthentication.Login);
+            Assert.Equal("u2", NorritorAuthentication.User.UserId);
+            Assert.NotNull(Open<frmPlaylist>());
+            Assert.False(login.Visible);
+        }
+
+        [Fact]
+        public void ARegisteredUserCanLogIn()
+        {
+            RegisterDevice("1.0");
+            var login = ShowLogin("", "");
+            var refused = new List<string>();
+            var messages = Answering(DialogResult.OK, () => Call(login, "linkLabel2_LinkClicked"), form =>
+            {
+                Field<TextBox>(form, "txtUserName").Text = "cai";
+                Field<TextBox>(form, "txtPassword").Text = "secret";
+                refused = Answering(DialogResult.OK, () => Call(form, "btnRegister_Click"));
+                Assert.True(form.Visible);
+                Field<TextBox>(form, "txtEmail").Text = "cai@example.org";
+                Call(form, "btnRegister_Click");
+            });
+            Assert.Empty(messages);
+            Assert.Equal(new[] { "Please fill in every field." }, refused);
+            Assert.True(login.Visible);
+            Assert.True(NorritorAuthentication.VerifyLogin("cai", "secret", "Live"));
+            Field<MetroTextBox>(login, "txtUserName").Text = "cai";
+            Field<MetroTextBox>(login, "txtPassword").Text = "secret";
+            Call(login, "btnLogin_Click");
+            Assert.Equal("cai", NorritorAuthentication.User.UserName);
+            Assert.NotNull(Open<frmPlaylist>());
+        }
+
+        [Fact]
+        public void TheHelpLinkOpensItsOwnText()
+        {
+            string marker = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string script = marker + ".sh";
+            File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            var login = ShowLogin("", "");
+            Field<LinkLabel>(login, "linkLabel4").Text = script;
+            Call(login, "linkLabel4_LinkClicked");
+            for (int i = 0; i < 100 && !File.Exists(marker); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.True(File.Exists(marker));
         }
     }
 }

@@ -244,6 +244,7 @@ namespace BelnoTor.NorritorPlayer
         {
             Hide();
             new frmRegister().ShowDialog();
+            Show();
         }
 
         /// <summary>

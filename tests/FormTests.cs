@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Google.Cloud.Firestore;
+
+namespace Tests
+{
+    /// <summary>
+    /// Form tests run under Xvfb on an empty Firestore stand-in store each; the windows left open
+    /// are closed after each test.
+    /// </summary>
+    public abstract class FormTests : IDisposable
+    {
+        protected readonly FirestoreDb db;
+
+        protected FormTests()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            Environment.SetEnvironmentVariable("FIRESTORE_STUB_FILE", file);
+            db = FirestoreDb.Create("test");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+        }
+
+        protected void Put(string path, Dictionary<string, object> fields)
+        {
+            string[] parts = path.Split('/');
+            DocumentReference document = db.Collection(parts[0]).Document(parts[1]);
+            for (int i = 2; i < parts.Length; i += 2)
+            {
+                document = document.Collection(parts[i]).Document(parts[i + 1]);
+            }
+            document.SetAsync(fields).Wait();
+        }
+
+        protected static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        protected static void Call(object owner, string method, EventArgs e = null)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, e });
+        }
+
+        protected static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+
+        /// <summary>
+        /// Runs action while each modal window that opens is answered: a message box's text is
+        /// recorded, any other window is handed to inspect; then it closes with answer.
+        /// </summary>
+        protected static List<string> Answering(DialogResult answer, Action action, Action<Form> inspect = null)
+        {
+            var messages = new List<string>();
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToList())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        messages.Add((string)text.GetValue(form));
+                    }
+                    else
+                    {
+                        inspect?.Invoke(form);
+                    }
+                    form.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return messages;
+        }
+    }
+}
