@@ -25,6 +25,7 @@ namespace BelnoTor.LivePlayer
         /// </summary>
         private void StartCommentsListener()
         {
+            allCommentsReference = db.Collection("liveCommentMessage");
             allCommentsQuery = allCommentsReference.WhereEqualTo("Origin", LectureKey);
             allCommentsListener = allCommentsQuery.Listen(snapshot =>
             {
@@ -80,8 +81,33 @@ namespace BelnoTor.LivePlayer
             txtComment.Clear();
         }
 
+        /// <summary>
+        /// Shows the lecture and plays its file; the progress timer ticks every 5 seconds on the UI
+        /// thread while the window is open.
+        /// </summary>
+        private void FrmPlayerWithComments_Shown(object sender, EventArgs e)
+        {
+            lblTitle.Text = Text;
+            lblSubject.Text = subectName;
+            vlcControl.SetMedia(new FileInfo(_playList.filePath));
+            vlcControl.Play();
+            progressTimer = new System.Timers.Timer(5000) { SynchronizingObject = this };
+            progressTimer.Elapsed += ProgressTimer_Elapsed;
+            progressTimer.Start();
+        }
+
+        private void btnPlayPause_Click(object sender, EventArgs e)
+        {
+            FrmPlayerWithComments_KeyDown(sender, new KeyEventArgs(Keys.Space));
+        }
+
+        /// <summary>
+        /// Saves the progress of the lecture and stops listening to its comments.
+        /// </summary>
         private void FrmPlayerWithComments_FormClosed(object sender, FormClosedEventArgs e)
         {
+            _playList.lectureHistoryId = _liveLectureHistoryId;
+            UpdateDataOnClosePlayer(_playList);
             if (allCommentsListener != null)
             {
                 allCommentsListener.StopAsync();

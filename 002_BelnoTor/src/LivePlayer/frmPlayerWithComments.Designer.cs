@@ -6,7 +6,6 @@ namespace BelnoTor.LivePlayer
     {
         private void InitializeComponent()
         {
-            this.progressTimer = new System.Timers.Timer();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.pnlVideo = new System.Windows.Forms.Panel();
             this.vlcControl = new Vlc.DotNet.Forms.VlcControl();
@@ -27,11 +26,6 @@ namespace BelnoTor.LivePlayer
             this.btnSend = new System.Windows.Forms.Button();
             this.btnRefresh = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // progressTimer
-            // 
-            this.progressTimer.Interval = 5000D;
-            this.progressTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.ProgressTimer_Elapsed);
             // 
             // splitContainer
             // 
@@ -75,6 +69,7 @@ namespace BelnoTor.LivePlayer
             this.btnPlayPause.Location = new System.Drawing.Point(12, 220);
             this.btnPlayPause.Name = "btnPlayPause";
             this.btnPlayPause.Text = "Pause";
+            this.btnPlayPause.Click += new EventHandler(this.btnPlayPause_Click);
             // 
             // btnBackward
             // 
@@ -172,6 +167,7 @@ namespace BelnoTor.LivePlayer
             this.Controls.Add(this.btnRefresh);
             this.Name = "frmPlayerWithComments";
             this.Text = "Player";
+            this.Shown += new EventHandler(this.FrmPlayerWithComments_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

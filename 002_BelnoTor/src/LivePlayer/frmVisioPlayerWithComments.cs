@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
+using BelnoTor.LivePlayer.Model;
 
 namespace BelnoTor.LivePlayer
 {
     /// <summary>
-    /// The live class window: holds the student's live settings and shows the class controls.
+    /// The live class window: holds the student's live settings and the class's pinned messages,
+    /// and shows the class controls.
     /// </summary>
     public class frmVisioPlayerWithComments : Form
     {
@@ -21,6 +24,8 @@ namespace BelnoTor.LivePlayer
 
         public LiveStudent liveStudent { get; } = new LiveStudent();
 
+        public List<AttachmentComment> pinnedMessages { get; } = new List<AttachmentComment>();
+
         public frmLivePlayerControl playerControl;
 
         public frmVisioPlayerWithComments()
@@ -34,6 +39,7 @@ namespace BelnoTor.LivePlayer
         private void frmVisioPlayerWithComments_Shown(object sender, EventArgs e)
         {
             playerControl = new frmLivePlayerControl { frmVisioPlayerWithComments = this };
+            playerControl.btnPinMessage.Click += (s, a) => new frmPinnedMessage { pinnedMessages = pinnedMessages }.ShowDialog(playerControl);
             playerControl.Show(this);
         }
     }

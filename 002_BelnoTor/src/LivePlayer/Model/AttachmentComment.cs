@@ -4,6 +4,8 @@ namespace BelnoTor.LivePlayer.Model
 {
     public class AttachmentComment
     {
+        [JsonProperty("i")]
+        public string Id { get; set; }
         /// <summary>
         /// Has no JSON name override, so it serializes as "index".
         /// </summary>
@@ -12,6 +14,6 @@ namespace BelnoTor.LivePlayer.Model
         /// Short JSON keys keep the payload small; renaming them breaks existing data.
         /// </summary>
         [JsonProperty("m")]
-        public string Text { get; set; }
+        public string Message { get; set; }
     }
 }
