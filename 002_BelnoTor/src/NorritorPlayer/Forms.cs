@@ -120,7 +120,7 @@ namespace BelnoTor.NorritorPlayer
 
         private void btnPlayHistory_Click(object sender, EventArgs e)
         {
-            new frmPlayHistory { userObj = Program.userObj, userType = Program.userObj.UserType }.Show(this);
+            new frmPlayHistory { userObj = Program.userObj, subjectName = string.Join(", ", Program.userObj.SubjectNameList), userType = Program.userObj.UserType }.Show(this);
         }
 
         private void btnFaq_Click(object sender, EventArgs e)
@@ -130,7 +130,8 @@ namespace BelnoTor.NorritorPlayer
     }
 
     /// <summary>
-    /// Shows and saves the user's first name, e-mail and phone.
+    /// Shows the user's first name, e-mail and phone and saves them to the user's LoginCredentials
+    /// document, which the next login reads.
     /// </summary>
     public class frmProfile : Form
     {
@@ -168,11 +169,10 @@ namespace BelnoTor.NorritorPlayer
             norritorUser.Email = txtEmail.Text;
             norritorUser.userPhoneNo = txtPhone.Text;
             FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
-            db.Collection("NorritorUser").Document(norritorUser.MembershipNo).SetAsync(new System.Collections.Generic.Dictionary<string, object>
+            db.Collection("LoginCredentials").Document(Program.userId).SetAsync(new System.Collections.Generic.Dictionary<string, object>
             {
-                { "MembershipNo", norritorUser.MembershipNo },
-                { "FirstName", norritorUser.FirstName },
-                { "Email", norritorUser.Email },
+                { "f", norritorUser.FirstName },
+                { "e", norritorUser.Email },
                 { "userPhoneNo", norritorUser.userPhoneNo }
             }, SetOptions.MergeAll).Wait();
             this.Close();

@@ -104,6 +104,17 @@ namespace BelnoTor.NorritorPlayer
             }
         }
 
+        /// <summary>
+        /// Enter in the name box saves a bookmark at the player's position.
+        /// </summary>
+        private void txtBookmarkName_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                SaveBookmark(sender, e);
+            }
+        }
+
         private void picDeleteBookmark_Click(object sender, EventArgs e)
         {
             List<Bookmark> forRemove = new List<Bookmark>();
@@ -212,6 +223,7 @@ namespace BelnoTor.NorritorPlayer
             this.txtBookmarkName.Name = "txtBookmarkName";
             this.txtBookmarkName.Size = new System.Drawing.Size(193, 26);
             this.txtBookmarkName.TabIndex = 12;
+            this.txtBookmarkName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBookmarkName_KeyDown);
             // 
             // picDeleteBookmark
             // 

@@ -98,7 +98,7 @@ namespace BelnoTor.NorritorPlayer
 
         private void btnBookmark_Click(object sender, EventArgs e)
         {
-            new frmBookmark { mainForm = this, userObj = userObj, subjectName = lecObj == null ? null : lecObj.pn }.Show(this);
+            new frmBookmark { mainForm = this, userObj = userObj, userType = userObj.UserType, subjectName = lecObj == null ? null : lecObj.pn }.Show(this);
         }
     }
 
