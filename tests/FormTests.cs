@@ -9,8 +9,8 @@ using Google.Cloud.Firestore;
 namespace Tests
 {
     /// <summary>
-    /// Form tests run under Xvfb on an empty Firestore stand-in store each; the windows left open
-    /// are closed after each test.
+    /// Form tests run under Xvfb on an empty Firestore stand-in store each, signed out; the windows
+    /// left open are closed after each test.
     /// </summary>
     public abstract class FormTests : IDisposable
     {
@@ -21,6 +21,10 @@ namespace Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
             Environment.SetEnvironmentVariable("FIRESTORE_STUB_FILE", file);
             db = FirestoreDb.Create("test");
+            BelnoTor.NorritorAuthentication.Login = null;
+            BelnoTor.NorritorAuthentication.User = null;
+            BelnoTor.Program.userObj = null;
+            BelnoTor.Program.userId = null;
         }
 
         public void Dispose()
