@@ -166,5 +166,61 @@ namespace Tests
             Assert.True(running.WaitForExit(5000));
             Assert.Equal("Exit: anna", db.Collection("Analytics").GetSnapshotAsync().Result.Documents.Single().GetValue<string>("Message"));
         }
+
+        [Fact]
+        public void ActivationListsTheModulesAndRequestsTheCheckedOnes()
+        {
+            Put("Module/t1", new Dictionary<string, object> { { "ModuleName", "Model Presentation Communication" }, { "Module_ID", "t1" }, { "isOnTrial", true } });
+            Put("Module/s1", new Dictionary<string, object> { { "_id", "s1" }, { "Module_ID", "s1" }, { "Module_Name", "Optics" } });
+            Put("Module/s2", new Dictionary<string, object> { { "_id", "s2" }, { "Module_ID", "m2" }, { "Module_Name", "Mechanics" }, { "Module_Type", "Active" } });
+            Put("Module/s3", new Dictionary<string, object> { { "_id", "s3" }, { "Module_ID", "m3" }, { "Module_Name", "Waves" }, { "TotalPrice", 90.0 } });
+            Put("MemberManager/mm1", new Dictionary<string, object> { { "Username", "anna" }, { "Subscription_ID", "mm1" }, { "IsActive", true } });
+            Put("MemberManager/mm2", new Dictionary<string, object> { { "Username", "anna" }, { "Subscription_ID", "mm2" }, { "IsActive", false } });
+            Put("MemberManager/m2M1(ACTIVE)", new Dictionary<string, object> { { "Status", "Active" } });
+            var subjects = new List<object>
+            {
+                new Dictionary<string, object> { { "_id", "s1" }, { "ToDate", "2027-01-01" } },
+                new Dictionary<string, object> { { "_id", "s2" }, { "ToDate", "2027-06-01" } },
+                new Dictionary<string, object> { { "_id", "s3" }, { "ToDate", "2026-12-31" } }
+            };
+            var userModules = new List<object> { new Dictionary<string, object> { { "_id", "m2" }, { "Subscription_ID", "other" } } };
+            frmAccount account = OpenAccount(LogIn(fields: new Dictionary<string, object> { { "Subject", subjects }, { "UserModules", userModules } }));
+            // Mail lands in the pickup folder that the config names, beside the program.
+            string mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mail");
+            if (Directory.Exists(mail))
+            {
+                Directory.Delete(mail, true);
+            }
+
+            var listed = new List<string>();
+            Answering(DialogResult.OK, () => Click(account, "lnkSwitchToOtt"), activation =>
+            {
+                var list = Field<CheckBoxComboBox>(activation, "cmbStatusList");
+                listed.AddRange(list.Items.Cast<object>().Select((item, i) => item + (list.GetItemChecked(i) ? "+" : "")));
+                list.SetItemChecked(2, true);
+                Call(activation, "btnActivate_Click");
+            });
+            Assert.Equal(new[] { "Mechanics+", "Optics+", "Waves" }, listed);
+            Assert.Contains("t1", Program.userObj.Module);
+
+            var members = db.Collection("MemberManager");
+            DocumentFields(members.Document("m2M1(ACTIVE)"), out var upgrade);
+            Assert.Equal(new object[] { "Pending", "Upgrade" }, new[] { upgrade["Status"], upgrade["SubscriptionType"] });
+            DocumentFields(members.Document("m3M1"), out var added);
+            Assert.Equal(new object[] { "Pending", "New", "M1", 90.0, "Waves" }, new[] { added["Status"], added["SubscriptionType"], added["UserID"], added["Price"], added["Module_Added"] });
+            Assert.False(members.Document("s1M1").GetSnapshotAsync().Result.Exists);
+
+            string[] sent = Directory.GetFiles(mail).Select(File.ReadAllText).ToArray();
+            Assert.Equal(2, sent.Length);
+            Assert.All(sent, m => Assert.Contains("To: anna@example.org", m));
+            Assert.All(sent, m => Assert.Contains("Subject: Activation request received", m));
+            Assert.All(sent, m => Assert.Contains("Dear Anna,", m));
+            Assert.All(sent, m => Assert.Contains("-Wavesnot available in current subscription", m));
+        }
+
+        private static void DocumentFields(Google.Cloud.Firestore.DocumentReference document, out Dictionary<string, object> fields)
+        {
+            fields = document.GetSnapshotAsync().Result.ToDictionary();
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
 using System.Threading.Tasks;
 using Google.Cloud.Firestore;
@@ -43,12 +45,20 @@ namespace BelnoTor
     {
         /// <summary>
         /// Sends a mail through the SMTP settings in the program's config (system.net/mailSettings).
+        /// A pickup folder is taken from the program's folder and made when missing (Mono does
+        /// not read the delivery method from the config, and .NET wants the folder absolute).
         /// </summary>
         public static void Send(string to, string cc, string bcc, string subject, string body, string from)
         {
             using (var message = new MailMessage(from, to, subject, body))
             using (var client = new SmtpClient())
             {
+                var settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                if (settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                {
+                    client.DeliveryMethod = settings.DeliveryMethod;
+                    client.PickupDirectoryLocation = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings.SpecifiedPickupDirectory.PickupDirectoryLocation)).FullName;
+                }
                 if (!string.IsNullOrEmpty(cc))
                 {
                     message.CC.Add(cc);
