@@ -218,6 +218,94 @@ namespace Tests
             Assert.All(sent, m => Assert.Contains("-Wavesnot available in current subscription", m));
         }
 
+        /// <summary>
+        /// The user's play history holds L1 (not purchased) and L2 (purchased, stopped at 30 s).
+        /// </summary>
+        private frmPlayHistory OpenPlayHistory(Dictionary<string, object> fields = null)
+        {
+            Put("PlayHistory/h1", new Dictionary<string, object> { { "userPhoneNo", "555" }, { "lectureNo", "L2" }, { "lectureId", "x|lec2" }, { "lastPlayedDate", new DateTime(2026, 12, 10) }, { "lastPosition", 30.0 }, { "subscrominId", "S9" } });
+            Put("PlayHistory/h2", new Dictionary<string, object> { { "userPhoneNo", "555" }, { "lectureNo", "L1" }, { "lectureId", "x|lec1" }, { "lastPlayedDate", new DateTime(2026, 12, 1) } });
+            Put("PlayHistory/h3", new Dictionary<string, object> { { "userPhoneNo", "999" }, { "lectureNo", "L9" }, { "lectureId", "x|lec2" }, { "lastPlayedDate", new DateTime(2026, 12, 5) } });
+            Put("Lectures/lec1", new Dictionary<string, object> { { "ln", "Optics 1" }, { "SubscriptionId", "S8" } });
+            Put("Lectures/lec2", new Dictionary<string, object> { { "ln", "Optics 2" }, { "pn", "Physics" }, { "lu", "/lectures/optics2.mp4" }, { "ld", 600.0 }, { "SubscriptionId", "S9" } });
+            Put("UserSubscription/u1", new Dictionary<string, object> { { "userId", "c1" }, { "subscriptionId", "S9" } });
+            Call(LogIn(fields: fields), "btnPlayHistory_Click");
+            Application.DoEvents();
+            return Open<frmPlayHistory>();
+        }
+
+        private frmMediaPlayer Play(frmPlayHistory history, string lectureNo)
+        {
+            var lectures = Field<ListBox>(history, "lstPlayHistory");
+            lectures.SelectedIndex = lectures.Items.Cast<PlayHistory>().ToList().FindIndex(h => h.lectureNo == lectureNo);
+            Call(history, "btnOk_Click");
+            Application.DoEvents();
+            return Open<frmMediaPlayer>();
+        }
+
+        [Fact]
+        public void PlayHistoryResumesPurchasedLecturesInTheMediaPlayer()
+        {
+            frmPlayHistory history = OpenPlayHistory();
+            var lectures = Field<ListBox>(history, "lstPlayHistory");
+            Assert.Equal(new[] { "L1", "L2" }, lectures.Items.Cast<object>().Select(lectures.GetItemText));
+            Assert.All(lectures.Items.Cast<PlayHistory>(), h => Assert.Equal("Physics", h.subscriptionName));
+
+            Assert.Equal(new[] { "Really Want to Close this Application ?" }, Answering(DialogResult.No, () => Call(history, "btnCancel_Click")));
+            Assert.False(history.IsDisposed);
+            lectures.SelectedIndex = -1;
+            Assert.Equal(new[] { "Please Select Lecture" }, Answering(DialogResult.OK, () => Call(history, "btnOk_Click")));
+            Assert.Equal(new[] { "Not Purchased Yet Please Contact Admin" }, Answering(DialogResult.OK, () => Play(history, "L1")));
+            Assert.Null(Open<frmMediaPlayer>());
+
+            frmMediaPlayer player = Play(history, "L2");
+            Assert.IsType<frmPlayer>(player.Owner);
+            Assert.False(history.Visible);
+            Assert.Equal("Optics 2", player.Text);
+            Assert.Equal(30.0, player._model.StreamSource.Position);
+            Assert.Equal(new[] { "30", "570" }, new[] { player.pictorLayout.mediaBarTimeElapsed.Text, player.pictorLayout.mediaBarTimeRemaining.Text });
+            Assert.True(player.isVideoPlaying);
+            Assert.Equal("/lectures/optics2.mp4", player.vlcControl.GetCurrentMedia().File.FullName);
+            Assert.Equal(600.0, player.Duration);
+        }
+
+        [Fact]
+        public void BookmarksAreListedAddedRefusedAndDeleted()
+        {
+            var bookmarks = new List<object>
+            {
+                new Dictionary<string, object> { { "Bookmark_Name", "Intro" }, { "Subject_Name", "physics" } },
+                new Dictionary<string, object> { { "Bookmark_Name", "Atoms" }, { "Subject_Name", "Chemistry" } }
+            };
+            frmMediaPlayer player = Play(OpenPlayHistory(new Dictionary<string, object> { { "Bookmark", bookmarks }, { "ModuleNameList", new List<object> { "Optics" } } }), "L2");
+            Call(player, "btnBookmark_Click");
+            frmBookmark bookmark = Open<frmBookmark>();
+            Assert.Same(player, bookmark.mainForm);
+            var list = Field<ListBox>(bookmark, "lstBookmarks");
+            var name = Field<TextBox>(bookmark, "txtBookmarkName");
+            Assert.Equal(new[] { "Intro" }, list.Items.Cast<string>());
+
+            Action enter = () => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { new KeyEventArgs(Keys.Enter) });
+            name.Text = "Mirror";
+            enter();
+            Bookmark added = Program.userObj.Bookmark.Last();
+            Assert.Equal(new object[] { "Mirror", 30.0, "Physics", "M1", "anna" }, new object[] { added.Bookmark_Name, added.Date, added.Subject_Name, added.Membership_No, added.Username });
+            Assert.Equal(new[] { "Intro", "Mirror" }, list.Items.Cast<string>());
+            name.Text = "mirror";
+            Assert.Equal(new[] { "Bookmark name already present!" }, Answering(DialogResult.OK, enter));
+            Assert.Equal(new[] { "Please enter a bookmark name!" }, Answering(DialogResult.OK, enter));
+            Assert.Equal(3, Program.userObj.Bookmark.Count);
+
+            list.SelectedIndex = 0;
+            Call(bookmark, "picDeleteBookmark_Click");
+            Assert.Equal(new[] { "Mirror" }, list.Items.Cast<string>());
+            Assert.DoesNotContain(Program.userObj.Bookmark, b => b.Bookmark_Name == "Intro");
+
+            Program.userObj.UserType = "Admin";
+            Call(player, "btnBookmark_Click");
+            Assert.Equal(new[] { "Optics", "Physics" }, Field<ListBox>(Open<frmBookmark>(), "lstBookmarks").Items.Cast<string>());
+        }
+
         private static void DocumentFields(Google.Cloud.Firestore.DocumentReference document, out Dictionary<string, object> fields)
         {
             fields = document.GetSnapshotAsync().Result.ToDictionary();
