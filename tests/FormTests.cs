@@ -46,6 +46,27 @@ namespace Tests
             document.SetAsync(fields).Wait();
         }
 
+        /// <summary>
+        /// This machine as a registered device: its MAC address and device id in MacIds.
+        /// </summary>
+        protected void RegisterDevice(string appVersion = "1.0")
+        {
+            Put("MacIds/m1", new Dictionary<string, object> { { "MAC_ID", BelnoTor.DeviceIdentity.GetMacAddress() }, { "AppVersion", appVersion } });
+            Put("MacIds/m2", new Dictionary<string, object> { { "MAC_ID", BelnoTor.DeviceIdentity.GetMacIdnew() }, { "AppVersion", appVersion } });
+        }
+
+        /// <summary>
+        /// The login window, shown with the user name and password typed in.
+        /// </summary>
+        protected static BelnoTor.NorritorPlayer.frmLogin ShowLogin(string userName, string password)
+        {
+            var login = new BelnoTor.NorritorPlayer.frmLogin();
+            login.Show();
+            Field<MetroFramework.Controls.MetroTextBox>(login, "txtUserName").Text = userName;
+            Field<MetroFramework.Controls.MetroTextBox>(login, "txtPassword").Text = password;
+            return login;
+        }
+
         protected static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);

@@ -6,7 +6,6 @@ using AbstractDAL.NewLivePlayer.Model;
 using BelnoTor.LivePlayer;
 using BelnoTor.LivePlayer.Model;
 using BelnoTor.NorritorPlayer;
-using MetroFramework.Controls;
 using Vlc.DotNet.Forms;
 using Xunit;
 
@@ -21,18 +20,14 @@ namespace Tests
         /// </summary>
         private frmPlaylist LogInToThePlaylist(DateTime userStart)
         {
-            Put("MacIds/m1", new Dictionary<string, object> { { "MAC_ID", BelnoTor.DeviceIdentity.GetMacAddress() }, { "AppVersion", "1.0" } });
+            RegisterDevice();
             var lecture = new Dictionary<string, object> { { "LectureName", "Optics" }, { "lectureId", 7 }, { "filePath", "/lectures/optics.mp4" }, { "lectureHistoryId", "h1" }, { "SubjectCode", "PHY" }, { "SubjectName", "Physics" } };
             Put("LoginCredentials/c1", new Dictionary<string, object>
             {
                 { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" }, { "Id", "L1" }, { "UserId", "u1" }, { "InstituteId", "i1" },
                 { "PlayList", new List<object> { lecture } }, { "ValidityLog", new Dictionary<string, object> { { "StartValidity", userStart } } }
             });
-            var login = new frmLogin();
-            login.Show();
-            Field<MetroTextBox>(login, "txtUserName").Text = "anna";
-            Field<MetroTextBox>(login, "txtPassword").Text = "pw";
-            Call(login, "btnLogin_Click");
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
             Application.DoEvents();
             return Open<frmPlaylist>();
         }

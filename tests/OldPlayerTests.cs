@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using AbstractDAL.OldPlayer.Model;
 using BelnoTor;
 using BelnoTor.NorritorPlayer;
-using MetroFramework.Controls;
 using PresentationControls;
 using Xunit;
 
@@ -21,7 +20,7 @@ namespace Tests
         /// </summary>
         private frmMain LogIn(string userType = "Student", Dictionary<string, object> fields = null)
         {
-            Put("MacIds/m1", new Dictionary<string, object> { { "MAC_ID", DeviceIdentity.GetMacAddress() }, { "AppVersion", "1.0" } });
+            RegisterDevice();
             var user = new Dictionary<string, object>
             {
                 { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" }, { "MembershipNo", "M1" }, { "userPhoneNo", "555" },
@@ -32,11 +31,7 @@ namespace Tests
                 user[field.Key] = field.Value;
             }
             Put("LoginCredentials/c1", user);
-            var login = new frmLogin();
-            login.Show();
-            Field<MetroTextBox>(login, "txtUserName").Text = "anna";
-            Field<MetroTextBox>(login, "txtPassword").Text = "pw";
-            Call(login, "btnLogin_Click");
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
             return Open<frmMain>();
         }
 
@@ -131,11 +126,7 @@ namespace Tests
             Assert.Equal(new[] { "Anna", "anna@example.org", "555" }, shown);
 
             Program.userObj = null;
-            var login = new frmLogin();
-            login.Show();
-            Field<MetroTextBox>(login, "txtUserName").Text = "anna";
-            Field<MetroTextBox>(login, "txtPassword").Text = "pw";
-            Call(login, "btnLogin_Click");
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
             Assert.Equal(new[] { "Annie", "anna@example.org", "777" }, new[] { Program.userObj.FirstName, Program.userObj.Email, Program.userObj.userPhoneNo });
         }
 
@@ -204,9 +195,9 @@ namespace Tests
             Assert.Contains("t1", Program.userObj.Module);
 
             var members = db.Collection("MemberManager");
-            DocumentFields(members.Document("m2M1(ACTIVE)"), out var upgrade);
+            var upgrade = members.Document("m2M1(ACTIVE)").GetSnapshotAsync().Result.ToDictionary();
             Assert.Equal(new object[] { "Pending", "Upgrade" }, new[] { upgrade["Status"], upgrade["SubscriptionType"] });
-            DocumentFields(members.Document("m3M1"), out var added);
+            var added = members.Document("m3M1").GetSnapshotAsync().Result.ToDictionary();
             Assert.Equal(new object[] { "Pending", "New", "M1", 90.0, "Waves" }, new[] { added["Status"], added["SubscriptionType"], added["UserID"], added["Price"], added["Module_Added"] });
             Assert.False(members.Document("s1M1").GetSnapshotAsync().Result.Exists);
 
@@ -304,11 +295,6 @@ namespace Tests
             Program.userObj.UserType = "Admin";
             Call(player, "btnBookmark_Click");
             Assert.Equal(new[] { "Optics", "Physics" }, Field<ListBox>(Open<frmBookmark>(), "lstBookmarks").Items.Cast<string>());
-        }
-
-        private static void DocumentFields(Google.Cloud.Firestore.DocumentReference document, out Dictionary<string, object> fields)
-        {
-            fields = document.GetSnapshotAsync().Result.ToDictionary();
         }
     }
 }

@@ -14,21 +14,6 @@ namespace Tests
 {
     public class ProgramTests : FormTests
     {
-        private frmLogin ShowLogin(string userName, string password)
-        {
-            var login = new frmLogin();
-            login.Show();
-            Field<MetroTextBox>(login, "txtUserName").Text = userName;
-            Field<MetroTextBox>(login, "txtPassword").Text = password;
-            return login;
-        }
-
-        private void RegisterDevice(string appVersion)
-        {
-            Put("MacIds/m1", new Dictionary<string, object> { { "MAC_ID", DeviceIdentity.GetMacAddress() }, { "AppVersion", appVersion } });
-            Put("MacIds/m2", new Dictionary<string, object> { { "MAC_ID", DeviceIdentity.GetMacIdnew() }, { "AppVersion", appVersion } });
-        }
-
         private static Dictionary<string, object> Course(string section, int startsInDays, string offered)
         {
             return new Dictionary<string, object> { { "SectionName", section }, { "StartDate", DateTime.Now.AddDays(startsInDays).ToString("s") }, { "trainingOffered", offered }, { "IsLive", false } };
@@ -40,7 +25,7 @@ namespace Tests
         /// </summary>
         private void LogInLive(string otherId, Action<frmLiveCoursesList> inspect)
         {
-            RegisterDevice("1.0");
+            RegisterDevice();
             string expiry = DateTime.Now.AddYears(1).ToString("s");
             Put("LoginCredentials/c1", new Dictionary<string, object>
             {
@@ -74,7 +59,7 @@ namespace Tests
         [Fact]
         public void AnOldUserOnARegisteredDeviceLogsIn()
         {
-            RegisterDevice("1.0");
+            RegisterDevice();
             Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
             Call(ShowLogin("anna", "pw"), "btnLogin_Click");
             Assert.Equal("c1", Program.userId);
@@ -104,7 +89,7 @@ namespace Tests
             Assert.Equal(new[] { "Invalid Login Attempt" }, Answering(DialogResult.OK, () => Call(login, "Loginform_Online_Click")));
             Assert.Null(NorritorAuthentication.Login);
 
-            RegisterDevice("1.0");
+            RegisterDevice();
             Field<MetroTextBox>(login, "txtPassword").Text = "wrong";
             Assert.Equal(new[] { "Invalid Login Attempt" }, Answering(DialogResult.OK, () => Call(login, "btnLogin_Click")));
             Assert.Equal("", Field<MetroTextBox>(login, "txtPassword").Text);
@@ -190,7 +175,7 @@ namespace Tests
         [Fact]
         public void OnlineLoginRemembersTheUserAndOpensThePlaylist()
         {
-            RegisterDevice("1.0");
+            RegisterDevice();
             Put("onlineLoginCredentials/o1", new Dictionary<string, object> { { "UserName", "bo" }, { "Password", "p w" }, { "Login", "online" }, { "UserId", "u2" } });
             var login = ShowLogin("bo", "p w");
             Field<CheckBox>(login, "chkRememberMe").Checked = true;
@@ -206,7 +191,7 @@ namespace Tests
         [Fact]
         public void ARegisteredUserCanLogIn()
         {
-            RegisterDevice("1.0");
+            RegisterDevice();
             var login = ShowLogin("", "");
             var refused = new List<string>();
             var messages = Answering(DialogResult.OK, () => Call(login, "linkLabel2_LinkClicked"), form =>
