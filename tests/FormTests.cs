@@ -83,13 +83,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs action while each modal window that opens is answered: a message box's text is
-        /// recorded, any other window is handed to inspect; then it closes with answer.
+        /// Runs action while each modal window that it opens is answered: a message box's text is
+        /// recorded, any other window is handed to inspect (which may answer windows of its own);
+        /// then it closes with answer. A failure in inspect fails the call.
         /// </summary>
         protected static List<string> Answering(DialogResult answer, Action action, Action<Form> inspect = null)
         {
             var messages = new List<string>();
-            var seen = new HashSet<Form>();
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal));
+            Exception failure = null;
             var timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
@@ -100,9 +102,18 @@ namespace Tests
                     {
                         messages.Add((string)text.GetValue(form));
                     }
-                    else
+                    else if (inspect != null)
                     {
-                        inspect?.Invoke(form);
+                        timer.Stop();
+                        try
+                        {
+                            inspect(form);
+                        }
+                        catch (Exception error)
+                        {
+                            failure = failure ?? error;
+                        }
+                        timer.Start();
                     }
                     form.DialogResult = answer;
                 }
@@ -115,6 +126,10 @@ namespace Tests
             finally
             {
                 timer.Dispose();
+            }
+            if (failure != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             }
             return messages;
         }

@@ -16,9 +16,10 @@ namespace Tests
         private static readonly DateTime Now = DateTime.UtcNow;
 
         /// <summary>
-        /// A Live user with one lecture logs in on a registered device and reaches the playlist.
+        /// A Live user with one lecture logs in on a registered device and uses the playlist, which
+        /// then closes.
         /// </summary>
-        private frmPlaylist LogInToThePlaylist(DateTime userStart)
+        private void LogInToThePlaylist(DateTime userStart, Action<frmPlaylist> use)
         {
             RegisterDevice();
             var lecture = new Dictionary<string, object> { { "LectureName", "Optics" }, { "lectureId", 7 }, { "filePath", "/lectures/optics.mp4" }, { "lectureHistoryId", "h1" }, { "SubjectCode", "PHY" }, { "SubjectName", "Physics" } };
@@ -27,9 +28,14 @@ namespace Tests
                 { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" }, { "Id", "L1" }, { "UserId", "u1" }, { "InstituteId", "i1" },
                 { "PlayList", new List<object> { lecture } }, { "ValidityLog", new Dictionary<string, object> { { "StartValidity", userStart } } }
             });
-            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
-            Application.DoEvents();
-            return Open<frmPlaylist>();
+            bool opened = false;
+            Answering(DialogResult.OK, () => Call(ShowLogin("anna", "pw"), "btnLogin_Click"), playlist =>
+            {
+                opened = true;
+                Application.DoEvents();
+                use((frmPlaylist)playlist);
+            });
+            Assert.True(opened);
         }
 
         /// <summary>
@@ -59,23 +65,25 @@ namespace Tests
             Put("Liveusers/L1/SubscribedProducts/p1", new Dictionary<string, object> { { "u1", true }, { "RefData", "c1" } });
             Put("Liveusers/L1/SubscribedProducts/p1/UserProducts/a", new Dictionary<string, object> { { "pn", "Basic" }, { "Priority", 1 } });
             Put("Liveusers/L1/SubscribedProducts/p1/UserProducts/b", new Dictionary<string, object> { { "pn", "Premium" }, { "Priority", 5 } });
-            frmPlaylist playlist = LogInToThePlaylist(Now.AddDays(20));
-            Assert.Equal("Premium", Field<Label>(playlist, "lblProduct").Text);
-            var lectures = Field<ListBox>(playlist, "lstLectures");
-            Assert.Equal("Optics", ((PlayList)lectures.Items[0]).LectureName);
+            LogInToThePlaylist(Now.AddDays(20), playlist =>
+            {
+                Assert.Equal("Premium", Field<Label>(playlist, "lblProduct").Text);
+                var lectures = Field<ListBox>(playlist, "lstLectures");
+                Assert.Equal("Optics", ((PlayList)lectures.Items[0]).LectureName);
 
-            Assert.Equal(new[] { "Please Select Lecture" }, Answering(DialogResult.OK, () => Call(playlist, "btnPlay_Click")));
-            lectures.SelectedIndex = 0;
-            Assert.Equal(new[] { "Your subscription is not valid." }, Answering(DialogResult.OK, () => Call(playlist, "btnPlay_Click")));
-            Assert.Null(Open<frmPlayerWithComments>());
+                Assert.Equal(new[] { "Please Select Lecture" }, Answering(DialogResult.OK, () => Call(playlist, "btnPlay_Click")));
+                lectures.SelectedIndex = 0;
+                Assert.Equal(new[] { "Your subscription is not valid." }, Answering(DialogResult.OK, () => Call(playlist, "btnPlay_Click")));
+                Assert.Null(Open<frmPlayerWithComments>());
 
-            PutValidityLog("i1", Now.AddDays(-2), Now.AddDays(10));
-            Call(playlist, "btnPlay_Click");
-            var player = Open<frmPlayerWithComments>();
-            Assert.Equal("Optics", player.playList.LectureName);
-            Assert.Equal("u1", player.userId);
-            Assert.Equal("h1", player.liveLectureHistoryId);
-            Assert.Equal("i1", player.userObj.User.InstituteId);
+                PutValidityLog("i1", Now.AddDays(-2), Now.AddDays(10));
+                Call(playlist, "btnPlay_Click");
+                var player = Open<frmPlayerWithComments>();
+                Assert.Equal("Optics", player.playList.LectureName);
+                Assert.Equal("u1", player.userId);
+                Assert.Equal("h1", player.liveLectureHistoryId);
+                Assert.Equal("i1", player.userObj.User.InstituteId);
+            });
         }
 
         [Fact]
@@ -109,104 +117,119 @@ namespace Tests
             Put("liveCommentMessage/k1", new Dictionary<string, object> { { "Origin", "7" }, { "UserName", "bo" }, { "Message", "hello" }, { "Timestamp", 1 } });
             Put("liveCommentMessage/k2", new Dictionary<string, object> { { "Origin", "8" }, { "UserName", "cai" }, { "Message", "other lecture" }, { "Timestamp", 2 } });
             PutValidityLog("i1", Now.AddDays(-2), Now.AddDays(10));
-            frmPlaylist playlist = LogInToThePlaylist(Now.AddDays(20));
-            Field<ListBox>(playlist, "lstLectures").SelectedIndex = 0;
-            Call(playlist, "btnPlay_Click");
-            Application.DoEvents();
-            var player = Open<frmPlayerWithComments>();
-            Assert.Equal("Optics", Field<Label>(player, "lblTitle").Text);
-            Assert.Equal("PHY - Physics", Field<Label>(player, "lblSubject").Text);
-            var vlc = Field<VlcControl>(player, "vlcControl");
-            Assert.True(vlc.IsPlaying);
-            Assert.Equal("/lectures/optics.mp4", vlc.GetCurrentMedia().File.FullName);
-            var timer = Field<System.Timers.Timer>(player, "progressTimer");
-            Assert.True(timer.Enabled);
-            Assert.Equal(5000, timer.Interval);
-
-            Call(player, "FrmPlayerWithComments_KeyDown", new KeyEventArgs(Keys.Space));
-            Assert.False(vlc.IsPlaying);
-            Assert.Equal("Play", Field<Button>(player, "btnPlayPause").Text);
-            Field<Button>(player, "btnPlayPause").PerformClick();
-            Assert.True(vlc.IsPlaying);
-
-            var comments = Field<ListBox>(player, "lstComments");
-            Assert.Equal(new[] { "bo: hello" }, comments.Items.Cast<string>());
-            Assert.Equal(new[] { "bo" }, Field<ComboBox>(player, "cmbUsers").Items.Cast<string>());
-            var text = Field<RichTextBox>(player, "txtComment");
-            text.Text = "  ";
-            Call(player, "btnSend_Click");
-            Assert.Single(comments.Items);
-            text.Text = "hi there";
-            Call(player, "btnSend_Click");
-            Assert.Equal(new[] { "bo: hello", "anna: hi there" }, comments.Items.Cast<string>());
-            Assert.Equal("", text.Text);
-            Assert.Equal(new[] { "Connection is lost. Attempting to reestablish connection." }, Answering(DialogResult.OK, () => Call(player, "OnConnectionLost")));
-            Assert.Equal(2, comments.Items.Count);
-            Put("liveCommentMessage/k3", new Dictionary<string, object> { { "Origin", "7" }, { "UserName", "cai" }, { "Message", "late" }, { "Timestamp", long.MaxValue } });
-            Assert.Equal("cai: late", comments.Items[2]);
-
-            var history = db.Collection("livePlayHistory");
-            for (int i = 0; i < 11; i++)
+            LogInToThePlaylist(Now.AddDays(20), playlist =>
             {
+                Field<ListBox>(playlist, "lstLectures").SelectedIndex = 0;
+                Call(playlist, "btnPlay_Click");
+                Application.DoEvents();
+                var player = Open<frmPlayerWithComments>();
+                Assert.Equal("Optics", Field<Label>(player, "lblTitle").Text);
+                Assert.Equal("PHY - Physics", Field<Label>(player, "lblSubject").Text);
+                var vlc = Field<VlcControl>(player, "vlcControl");
+                Assert.True(vlc.IsPlaying);
+                Assert.Equal("/lectures/optics.mp4", vlc.GetCurrentMedia().File.FullName);
+                var timer = Field<System.Timers.Timer>(player, "progressTimer");
+                Assert.True(timer.Enabled);
+                Assert.Equal(5000, timer.Interval);
+
+                Call(player, "FrmPlayerWithComments_KeyDown", new KeyEventArgs(Keys.Space));
+                Assert.False(vlc.IsPlaying);
+                Assert.Equal("Play", Field<Button>(player, "btnPlayPause").Text);
+                Field<Button>(player, "btnPlayPause").PerformClick();
+                Assert.True(vlc.IsPlaying);
+
+                var comments = Field<ListBox>(player, "lstComments");
+                Assert.Equal(new[] { "bo: hello" }, comments.Items.Cast<string>());
+                Assert.Equal(new[] { "bo" }, Field<ComboBox>(player, "cmbUsers").Items.Cast<string>());
+                var text = Field<RichTextBox>(player, "txtComment");
+                text.Text = "  ";
+                Call(player, "btnSend_Click");
+                Assert.Single(comments.Items);
+                text.Text = "hi there";
+                Call(player, "btnSend_Click");
+                Assert.Equal(new[] { "bo: hello", "anna: hi there" }, comments.Items.Cast<string>());
+                Assert.Equal("", text.Text);
+                Assert.Equal(new[] { "Connection is lost. Attempting to reestablish connection." }, Answering(DialogResult.OK, () => Call(player, "OnConnectionLost")));
+                Assert.Equal(2, comments.Items.Count);
+                Put("liveCommentMessage/k3", new Dictionary<string, object> { { "Origin", "7" }, { "UserName", "cai" }, { "Message", "late" }, { "Timestamp", long.MaxValue } });
+                Assert.Equal("cai: late", comments.Items[2]);
+
+                var history = db.Collection("livePlayHistory");
+                for (int i = 0; i < 11; i++)
+                {
+                    Call(player, "ProgressTimer_Elapsed");
+                }
+                Assert.False(history.Document("h1").GetSnapshotAsync().Result.Exists);
                 Call(player, "ProgressTimer_Elapsed");
-            }
-            Assert.False(history.Document("h1").GetSnapshotAsync().Result.Exists);
-            Call(player, "ProgressTimer_Elapsed");
-            Assert.Equal("u1", history.Document("h1").GetSnapshotAsync().Result.GetValue<string>("studentId"));
+                Assert.Equal("u1", history.Document("h1").GetSnapshotAsync().Result.GetValue<string>("studentId"));
 
-            player.liveLectureHistoryId = "h2";
-            vlc.Position = 0.4f;
-            Assert.False(history.Document("h2").GetSnapshotAsync().Result.Exists);
-            vlc.Position = 0.6f;
-            Assert.Equal("i1", history.Document("h2").GetSnapshotAsync().Result.GetValue<string>("instituteId"));
+                player.liveLectureHistoryId = "h2";
+                vlc.Position = 0.4f;
+                Assert.False(history.Document("h2").GetSnapshotAsync().Result.Exists);
+                vlc.Position = 0.6f;
+                Assert.Equal("i1", history.Document("h2").GetSnapshotAsync().Result.GetValue<string>("instituteId"));
 
-            player.liveLectureHistoryId = "h3";
-            player.Close();
-            Application.DoEvents();
-            Assert.Null(Field<System.Timers.Timer>(player, "progressTimer"));
-            Assert.Equal("2", history.Document("h3").GetSnapshotAsync().Result.GetValue<string>("watchStatusId"));
+                player.liveLectureHistoryId = "h3";
+                player.Close();
+                Application.DoEvents();
+                Assert.Null(Field<System.Timers.Timer>(player, "progressTimer"));
+                Assert.Equal("2", history.Document("h3").GetSnapshotAsync().Result.GetValue<string>("watchStatusId"));
+            });
+        }
+
+        [Fact]
+        public void TheLiveClassOpensOnlyWithAValidSubscription()
+        {
+            LogInToThePlaylist(Now.AddDays(20), playlist =>
+            {
+                Assert.Equal(new[] { "Your subscription is not valid." }, Answering(DialogResult.OK, () => Call(playlist, "btnLiveClass_Click")));
+                Assert.Null(Open<frmVisioPlayerWithComments>());
+            });
         }
 
         [Fact]
         public void TheLiveClassControlsWork()
         {
-            frmPlaylist playlist = LogInToThePlaylist(Now.AddDays(20));
-            Call(playlist, "btnLiveClass_Click");
-            Application.DoEvents();
-            var live = Open<frmVisioPlayerWithComments>();
-            frmLivePlayerControl controls = live.playerControl;
-            Assert.True(controls.Visible);
-            Assert.Same(live, controls.Owner);
-
-            Call(controls, "btnMuteUnmute_Click");
-            Call(controls, "btnCaptureMic_Click");
-            Assert.True(live.liveStudent.settings.Mute && live.liveStudent.settings.CaptureMic);
-            Call(controls, "btnMuteUnmute_Click");
-            Assert.False(live.liveStudent.settings.Mute);
-
-            live.pinnedMessages.Add(new AttachmentComment { Id = "p1", Message = "Bring a calculator" });
-            var pinned = new List<string>();
-            Answering(DialogResult.OK, () => controls.btnPinMessage.PerformClick(), form =>
+            PutValidityLog("i1", Now.AddDays(-2), Now.AddDays(10));
+            LogInToThePlaylist(Now.AddDays(20), playlist =>
             {
-                var list = Field<ListBox>(form, "lstPinnedMessages");
-                list.SelectedIndex = 0;
-                pinned.Add(list.GetItemText(list.Items[0]));
-                pinned.Add((string)list.SelectedValue);
+                Call(playlist, "btnLiveClass_Click");
+                Application.DoEvents();
+                var live = Open<frmVisioPlayerWithComments>();
+                frmLivePlayerControl controls = live.playerControl;
+                Assert.True(controls.Visible);
+                Assert.Same(live, controls.Owner);
+
+                Call(controls, "btnMuteUnmute_Click");
+                Call(controls, "btnCaptureMic_Click");
+                Assert.True(live.liveStudent.settings.Mute && live.liveStudent.settings.CaptureMic);
+                Call(controls, "btnMuteUnmute_Click");
+                Assert.False(live.liveStudent.settings.Mute);
+
+                live.pinnedMessages.Add(new AttachmentComment { Id = "p1", Message = "Bring a calculator" });
+                var pinned = new List<string>();
+                Answering(DialogResult.OK, () => controls.btnPinMessage.PerformClick(), form =>
+                {
+                    var list = Field<ListBox>(form, "lstPinnedMessages");
+                    list.SelectedIndex = 0;
+                    pinned.Add(list.GetItemText(list.Items[0]));
+                    pinned.Add((string)list.SelectedValue);
+                });
+                Assert.Equal(new[] { "Bring a calculator", "p1" }, pinned);
+
+                Call(controls, "btnAskAQuestion_Click");
+                Assert.Equal(new[] { "?" }, Open<frmChatControl>().Messages.Cast<string>());
+
+                string rules = null;
+                Answering(DialogResult.OK, () => Call(controls, "btnInappropriateRules_Click"), form => rules = form.Controls["lblRules"].Text);
+                Assert.Contains("Be respectful", rules);
+
+                Assert.Empty(Answering(DialogResult.OK, () => Call(controls, "btnScreenRecorder_Click")));
+                Assert.True(controls.Visible);
+
+                Call(controls, "btnLogClose_Click");
+                Assert.True(controls.IsDisposed);
             });
-            Assert.Equal(new[] { "Bring a calculator", "p1" }, pinned);
-
-            Call(controls, "btnAskAQuestion_Click");
-            Assert.Equal(new[] { "?" }, Open<frmChatControl>().Messages.Cast<string>());
-
-            string rules = null;
-            Answering(DialogResult.OK, () => Call(controls, "btnInappropriateRules_Click"), form => rules = form.Controls["lblRules"].Text);
-            Assert.Contains("Be respectful", rules);
-
-            Assert.Empty(Answering(DialogResult.OK, () => Call(controls, "btnScreenRecorder_Click")));
-            Assert.True(controls.Visible);
-
-            Call(controls, "btnLogClose_Click");
-            Assert.True(controls.IsDisposed);
         }
     }
 }

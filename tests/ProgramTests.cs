@@ -44,16 +44,35 @@ namespace Tests
             Assert.True(opened);
         }
 
-        [Fact]
-        public void TheProgramStartsAtTheLoginWindow()
+        private static T WaitFor<T>(Func<T> find) where T : class
         {
-            var login = new frmLogin();
-            login.Show();
-            Application.DoEvents();
-            Assert.True(login.Visible);
-            Assert.Equal("Login", Field<RoundedButton>(login, "btnLogin").Text);
-            Assert.True(Field<MetroTextBox>(login, "txtPassword").UseSystemPasswordChar);
-            Assert.False(Field<CustomPanel>(login, "pnlLoading").Visible);
+            for (int i = 0; i < 200 && find() == null; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+            return find();
+        }
+
+        [Fact]
+        public void TheProgramStartsAtTheLoginAndEndsWhenThePlaylistCloses()
+        {
+            RegisterDevice();
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" } });
+            var program = new System.Threading.Thread(Program.Main);
+            program.SetApartmentState(System.Threading.ApartmentState.STA);
+            program.Start();
+            frmLogin login = WaitFor(() => Application.OpenForms.OfType<frmLogin>().FirstOrDefault(f => f.Visible));
+            login.BeginInvoke(new Action(() =>
+            {
+                Field<MetroTextBox>(login, "txtUserName").Text = "anna";
+                Field<MetroTextBox>(login, "txtPassword").Text = "pw";
+                Call(login, "btnLogin_Click");
+            }));
+            frmPlaylist playlist = WaitFor(() => Open<frmPlaylist>());
+            Assert.False(program.Join(1000));
+            Assert.True(playlist.Visible);
+            playlist.BeginInvoke(new Action(playlist.Close));
+            Assert.True(program.Join(10000));
         }
 
         [Fact]
@@ -61,10 +80,13 @@ namespace Tests
         {
             RegisterDevice();
             Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
-            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
+            var login = ShowLogin("anna", "pw");
+            var opened = new List<Form>();
+            Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), opened.Add);
+            Assert.IsType<frmMain>(opened.Single());
             Assert.Equal("c1", Program.userId);
             Assert.Equal("anna", Program.userObj.UserName);
-            Assert.NotNull(Open<frmMain>());
+            Assert.True(login.IsDisposed);
         }
 
         [Fact]
@@ -162,8 +184,10 @@ namespace Tests
                     Assert.Equal(new[] { "u1", "Anna", "anna@example.org" }, new[] { s1.UserId, s1.Name, s1.EmailId });
 
                     Assert.Contains("Version: 1.0.0.0", Answering(DialogResult.OK, () => Call(courses, "btnAbout_Click")).Single());
+                    bool closed = false;
+                    courses.FormClosed += (s, e) => closed = true;
                     Call(courses, "btnClose_Click");
-                    Assert.False(courses.Visible);
+                    Assert.True(closed);
                 });
             }
             finally
@@ -180,12 +204,13 @@ namespace Tests
             var login = ShowLogin("bo", "p w");
             Field<CheckBox>(login, "chkRememberMe").Checked = true;
             Call(login, "LoginForm_Load");
-            Call(login, "Loginform_Online_Click");
+            var opened = new List<Form>();
+            Answering(DialogResult.OK, () => Call(login, "Loginform_Online_Click"), opened.Add);
             Assert.Equal("bo,p+w,Live", Field<string>(login, "remPass"));
             Assert.Equal("online", NorritorAuthentication.Login);
             Assert.Equal("u2", NorritorAuthentication.User.UserId);
-            Assert.NotNull(Open<frmPlaylist>());
-            Assert.False(login.Visible);
+            Assert.IsType<frmPlaylist>(opened.Single());
+            Assert.True(login.IsDisposed);
         }
 
         [Fact]
@@ -209,9 +234,27 @@ namespace Tests
             Assert.True(NorritorAuthentication.VerifyLogin("cai", "secret", "Live"));
             Field<MetroTextBox>(login, "txtUserName").Text = "cai";
             Field<MetroTextBox>(login, "txtPassword").Text = "secret";
-            Call(login, "btnLogin_Click");
+            var opened = new List<Form>();
+            Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), opened.Add);
             Assert.Equal("cai", NorritorAuthentication.User.UserName);
-            Assert.NotNull(Open<frmPlaylist>());
+            Assert.IsType<frmPlaylist>(opened.Single());
+        }
+
+        [Fact]
+        public void RegisteringATakenUserNameIsRefused()
+        {
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
+            var refused = new List<string>();
+            Answering(DialogResult.OK, () => Call(ShowLogin("", ""), "linkLabel2_LinkClicked"), form =>
+            {
+                Field<TextBox>(form, "txtUserName").Text = "anna";
+                Field<TextBox>(form, "txtPassword").Text = "other";
+                Field<TextBox>(form, "txtEmail").Text = "x@example.org";
+                refused = Answering(DialogResult.OK, () => Call(form, "btnRegister_Click"));
+            });
+            Assert.Equal(new[] { "This user name is already registered." }, refused);
+            Assert.False(db.Collection("LoginCredentials").Document("anna").GetSnapshotAsync().Result.Exists);
+            Assert.True(NorritorAuthentication.VerifyLogin("anna", "pw", "Old"));
         }
 
         [Fact]

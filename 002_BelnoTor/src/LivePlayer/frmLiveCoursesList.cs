@@ -322,7 +322,7 @@ namespace BelnoTor.LivePlayer
         {
             try
             {
-                this.Hide();
+                this.Close();
             }
             catch (Exception ex)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using AbstractDAL.NewLivePlayer.Model;
 using BelnoTor.LivePlayer.Model;
@@ -64,18 +65,33 @@ namespace BelnoTor.LivePlayer
                 MessageBox.Show("Please Select Lecture");
                 return;
             }
-            FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
-            if (!await new PlayerFunctions().userValidityCheck(db, User, BelnoTor.Constants.LPConstants.UserID, Details, null))
+            if (!await IsValid())
             {
-                MessageBox.Show("Your subscription is not valid.");
                 return;
             }
             new frmPlayerWithComments { playList = lecture, userObj = Details, liveUser = User, userId = User.UserId, liveLectureHistoryId = lecture.lectureHistoryId }.Show(this);
         }
 
-        private void btnLiveClass_Click(object sender, EventArgs e)
+        private async void btnLiveClass_Click(object sender, EventArgs e)
         {
-            new frmVisioPlayerWithComments().Show(this);
+            if (await IsValid())
+            {
+                new frmVisioPlayerWithComments().Show(this);
+            }
+        }
+
+        /// <summary>
+        /// The user's subscription check; tells the user when it is not valid.
+        /// </summary>
+        private async Task<bool> IsValid()
+        {
+            FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
+            if (!await new PlayerFunctions().userValidityCheck(db, User, BelnoTor.Constants.LPConstants.UserID, Details, null))
+            {
+                MessageBox.Show("Your subscription is not valid.");
+                return false;
+            }
+            return true;
         }
     }
 }

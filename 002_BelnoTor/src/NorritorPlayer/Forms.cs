@@ -76,6 +76,11 @@ namespace BelnoTor.NorritorPlayer
                 return;
             }
             FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
+            if (db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text.Trim()).GetSnapshotAsync().Result.Count > 0)
+            {
+                MessageBox.Show("This user name is already registered.");
+                return;
+            }
             db.Collection("LoginCredentials").Document(txtUserName.Text.Trim()).SetAsync(new System.Collections.Generic.Dictionary<string, object>
             {
                 { "UserName", txtUserName.Text.Trim() },

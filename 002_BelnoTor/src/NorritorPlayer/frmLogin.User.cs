@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using AbstractDAL.OldPlayer.Model;
 using Google.Cloud.Firestore;
@@ -8,7 +9,7 @@ namespace BelnoTor.NorritorPlayer
     {
         /// <summary>
         /// Signs in an "Old" user: their LoginCredentials document becomes Program.userObj (its id
-        /// Program.userId), and the main window opens.
+        /// Program.userId), and the main window opens; closing it ends the program.
         /// </summary>
         private void LoginUser()
         {
@@ -18,7 +19,14 @@ namespace BelnoTor.NorritorPlayer
             Program.userObj.UserName = txtUserName.Text;
             Program.userId = document.Id;
             this.Hide();
-            new frmMain().Show();
+            new frmMain().ShowDialog();
+            if (IsDisposed)
+            {
+                // The main window's Application.Exit or Restart has closed every window, and Mono's
+                // modal loop has taken its quit: the program ends here.
+                Environment.Exit(0);
+            }
+            this.Close();
         }
     }
 }

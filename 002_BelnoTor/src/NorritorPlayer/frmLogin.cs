@@ -146,7 +146,7 @@ namespace BelnoTor.NorritorPlayer
                         this.Visible = false;
                         this.Hide();
                         pnlLoading.Visible = false;
-                        new frmPlaylist().Show();
+                        new frmPlaylist().ShowDialog();
                         this.Close();
                     }
                 }
@@ -203,7 +203,7 @@ namespace BelnoTor.NorritorPlayer
                         this.Visible = false;
                         this.Hide();
                         pnlLoading.Visible = false;
-                        new frmPlaylist().Show();
+                        new frmPlaylist().ShowDialog();
                         this.Close();
                     }
                 }
@@ -343,7 +343,8 @@ namespace BelnoTor.NorritorPlayer
                             this.Visible = false;
                             this.Hide();
                             pnlLoading.Visible = false;
-                            new frmPlaylist().Show();
+                            new frmPlaylist().ShowDialog();
+                            this.Close();
                         }
 
                     }
