@@ -106,6 +106,8 @@ namespace Tests
             // A key longer than the largest size is cut to 32 bytes.
             byte[] longKey = Enumerable.Range(0, 40).Select(b => (byte)b).ToArray();
             Assert.Equal(aes.EncryptBytes(Text, longKey, paddedIv), aes.EncryptBytes(Text, longKey.Take(32).ToArray(), paddedIv));
+            var twofish = new Twofish();
+            Assert.Equal(Text, twofish.DecryptBytes(twofish.EncryptBytes(Text, longKey, paddedIv), longKey, paddedIv));
 
             aes.StrictKeys = true;
             Assert.ThrowsAny<Exception>(() => aes.EncryptBytes(Text, new byte[] { 7, 7 }, iv));

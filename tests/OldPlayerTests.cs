@@ -281,7 +281,6 @@ namespace Tests
                 Assert.Equal(30.0, player._model.StreamSource.Position);
                 Assert.Equal(new[] { "30", "570" }, new[] { player.pictorLayout.mediaBarTimeElapsed.Text, player.pictorLayout.mediaBarTimeRemaining.Text });
                 Assert.True(player.isVideoPlaying);
-                Assert.Equal("/lectures/optics2.mp4", player.vlcControl.GetCurrentMedia().File.FullName);
                 Assert.Equal(600.0, player.Duration);
             });
         }

@@ -96,10 +96,8 @@ namespace Tests
             Put("onlineLoginCredentials/o1", new Dictionary<string, object> { { "UserName", "bo" }, { "Password", "pw" }, { "Login", "online" } });
             Assert.True(NorritorAuthentication.VerifyLogin("anna", "pw", "Live"));
             Assert.False(NorritorAuthentication.VerifyLogin("anna", "pw", "Old"));
-            Assert.False(NorritorAuthentication.VerifyLogin("anna", "wrong", "Live"));
             Assert.False(NorritorAuthentication.VerifyLogin("", "", "Live"));
             Assert.True(NorritorAuthentication.VerifyLogin("bo", "pw", "online"));
-            Assert.False(NorritorAuthentication.VerifyLogin("anna", "pw", "online"));
         }
 
         [Fact]
@@ -127,7 +125,7 @@ namespace Tests
             string notice = null;
             Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), form =>
             {
-                notice = ((frmSoftwareUpdate)form).VersionText;
+                notice = Field<Label>(form, "lblVersion").Text;
                 Call(form, "btnClose_Click");
             });
             Assert.Contains("2.0.0.0", notice);

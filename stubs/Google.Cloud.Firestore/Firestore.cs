@@ -24,10 +24,6 @@ namespace Google.Cloud.Firestore
     [AttributeUsage(AttributeTargets.Property)]
     public sealed class FirestorePropertyAttribute : Attribute
     {
-        public FirestorePropertyAttribute()
-        {
-        }
-
         public FirestorePropertyAttribute(string name)
         {
             Name = name;
@@ -274,21 +270,18 @@ namespace Google.Cloud.Firestore
 
     public sealed class FirestoreDb
     {
-        private FirestoreDb(string projectId)
+        private FirestoreDb()
         {
-            ProjectId = projectId;
         }
-
-        public string ProjectId { get; }
 
         public static FirestoreDb Create(string projectId = null)
         {
-            return new FirestoreDb(projectId);
+            return new FirestoreDb();
         }
 
         public CollectionReference Collection(string path)
         {
-            return new CollectionReference(this, path);
+            return new CollectionReference(path);
         }
     }
 
@@ -298,16 +291,13 @@ namespace Google.Cloud.Firestore
         private readonly string orderField;
         private readonly int limit;
 
-        internal Query(FirestoreDb database, string collectionPath, List<Func<Dictionary<string, object>, bool>> filters, string orderField, int limit)
+        internal Query(string collectionPath, List<Func<Dictionary<string, object>, bool>> filters, string orderField, int limit)
         {
-            Database = database;
             CollectionPath = collectionPath;
             this.filters = filters;
             this.orderField = orderField;
             this.limit = limit;
         }
-
-        public FirestoreDb Database { get; }
 
         internal string CollectionPath { get; }
 
@@ -318,7 +308,7 @@ namespace Google.Cloud.Firestore
             {
                 all.Add(filter);
             }
-            return new Query(Database, CollectionPath, all, order ?? orderField, take ?? limit);
+            return new Query(CollectionPath, all, order ?? orderField, take ?? limit);
         }
 
         public Query WhereEqualTo(string field, object value)
@@ -360,7 +350,7 @@ namespace Google.Cloud.Firestore
             {
                 matches = matches.Take(limit).ToList();
             }
-            return new QuerySnapshot(matches.Select(d => new DocumentSnapshot(new DocumentReference(Database, d.Key), d.Value)).ToList());
+            return new QuerySnapshot(matches.Select(d => new DocumentSnapshot(new DocumentReference(d.Key), d.Value)).ToList());
         }
 
         public Task<QuerySnapshot> GetSnapshotAsync()
@@ -382,29 +372,19 @@ namespace Google.Cloud.Firestore
 
     public sealed class CollectionReference : Query
     {
-        internal CollectionReference(FirestoreDb database, string path)
-            : base(database, path, new List<Func<Dictionary<string, object>, bool>>(), null, 0)
+        internal CollectionReference(string path)
+            : base(path, new List<Func<Dictionary<string, object>, bool>>(), null, 0)
         {
-        }
-
-        public string Id
-        {
-            get { return CollectionPath.Substring(CollectionPath.LastIndexOf('/') + 1); }
-        }
-
-        public string Path
-        {
-            get { return CollectionPath; }
         }
 
         public DocumentReference Parent
         {
-            get { return CollectionPath.Contains("/") ? new DocumentReference(Database, CollectionPath.Substring(0, CollectionPath.LastIndexOf('/'))) : null; }
+            get { return CollectionPath.Contains("/") ? new DocumentReference(CollectionPath.Substring(0, CollectionPath.LastIndexOf('/'))) : null; }
         }
 
         public DocumentReference Document(string id)
         {
-            return new DocumentReference(Database, CollectionPath + "/" + id);
+            return new DocumentReference(CollectionPath + "/" + id);
         }
 
         public DocumentReference Document()
@@ -415,15 +395,12 @@ namespace Google.Cloud.Firestore
 
     public sealed class DocumentReference
     {
-        internal DocumentReference(FirestoreDb database, string path)
+        internal DocumentReference(string path)
         {
-            Database = database;
             Path = path;
         }
 
-        public FirestoreDb Database { get; }
-
-        public string Path { get; }
+        internal string Path { get; }
 
         public string Id
         {
@@ -432,12 +409,12 @@ namespace Google.Cloud.Firestore
 
         public CollectionReference Parent
         {
-            get { return new CollectionReference(Database, Path.Substring(0, Path.LastIndexOf('/'))); }
+            get { return new CollectionReference(Path.Substring(0, Path.LastIndexOf('/'))); }
         }
 
         public CollectionReference Collection(string path)
         {
-            return new CollectionReference(Database, Path + "/" + path);
+            return new CollectionReference(Path + "/" + path);
         }
 
         public Task<DocumentSnapshot> GetSnapshotAsync()
@@ -537,7 +514,7 @@ namespace Google.Cloud.Firestore
         }
     }
 
-    public sealed class QuerySnapshot : IEnumerable<DocumentSnapshot>
+    public sealed class QuerySnapshot
     {
         internal QuerySnapshot(IReadOnlyList<DocumentSnapshot> documents)
         {
@@ -549,16 +526,6 @@ namespace Google.Cloud.Firestore
         public int Count
         {
             get { return Documents.Count; }
-        }
-
-        public IEnumerator<DocumentSnapshot> GetEnumerator()
-        {
-            return Documents.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 

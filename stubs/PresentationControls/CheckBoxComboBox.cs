@@ -12,14 +12,11 @@ namespace PresentationControls
 {
     public enum CheckSignStyles
     {
-        Tick,
-        FilledTick,
-        Cross
+        FilledTick
     }
 
     public enum DropDownStyles
     {
-        Default,
         Custom
     }
 

@@ -1,8 +1,8 @@
 // Stand-in for Vlc.DotNet.Forms / Vlc.DotNet.Core (the VLC renderer): a plain control that keeps the
-// media it is given, plays and pauses it, and raises the events that the program attaches. It
-// decodes nothing: the media's duration is unknown (zero) and it has no audio tracks.
+// media it is given, plays and pauses it, and declares the events that the program attaches. It
+// decodes nothing: the media's duration is unknown (zero), its position does not move, and it has no
+// audio tracks.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
@@ -10,21 +10,11 @@ namespace Vlc.DotNet.Core
 {
     public class VlcMediaPlayerPositionChangedEventArgs : EventArgs
     {
-        public VlcMediaPlayerPositionChangedEventArgs(float newPosition)
-        {
-            NewPosition = newPosition;
-        }
-
         public float NewPosition { get; }
     }
 
     public class VlcMediaPlayerTimeChangedEventArgs : EventArgs
     {
-        public VlcMediaPlayerTimeChangedEventArgs(long newTime)
-        {
-            NewTime = newTime;
-        }
-
         public long NewTime { get; }
     }
 
@@ -42,13 +32,6 @@ namespace Vlc.DotNet.Core
 
     public class VlcMedia
     {
-        internal VlcMedia(FileInfo file)
-        {
-            File = file;
-        }
-
-        public FileInfo File { get; }
-
         public TimeSpan Duration
         {
             get { return TimeSpan.Zero; }
@@ -105,7 +88,7 @@ namespace Vlc.DotNet.Forms
 
         public void SetMedia(FileInfo file, params string[] options)
         {
-            media = new VlcMedia(file);
+            media = new VlcMedia();
         }
 
         public VlcMedia GetCurrentMedia()
@@ -137,22 +120,5 @@ namespace Vlc.DotNet.Forms
         {
             IsPlaying = !IsPlaying;
         }
-
-        /// <summary>
-        /// Moves the play position (0 to 1) and raises PositionChanged and TimeChanged, as the
-        /// renderer does while it plays.
-        /// </summary>
-        public float Position
-        {
-            get { return position; }
-            set
-            {
-                position = value;
-                PositionChanged?.Invoke(this, new VlcMediaPlayerPositionChangedEventArgs(value));
-                TimeChanged?.Invoke(this, new VlcMediaPlayerTimeChangedEventArgs((long)(value * (media == null ? 0 : media.Duration.TotalMilliseconds))));
-            }
-        }
-
-        private float position;
     }
 }

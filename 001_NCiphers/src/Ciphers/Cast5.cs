@@ -368,19 +368,21 @@ namespace NCiphers.Ciphers
             {
                 try
                 {
-                    MemoryStream decryptedStream = new MemoryStream();
-                    using (CipherStream cipherStream = new CipherStream(decryptedStream, null, cipher))
+                    using (MemoryStream decryptedStream = new MemoryStream())
                     {
-                        int bytesRead;
-                        byte[] buffer = new byte[DEFAULT_BUFFER_SIZE];
-
-                        while ((bytesRead = dataStream.Read(buffer, 0, buffer.Length)) > 0)
+                        using (CipherStream cipherStream = new CipherStream(decryptedStream, null, cipher))
                         {
-                            cipherStream.Write(buffer, 0, bytesRead);                            
-                        }
+                            int bytesRead;
+                            byte[] buffer = new byte[DEFAULT_BUFFER_SIZE];
 
+                            while ((bytesRead = dataStream.Read(buffer, 0, buffer.Length)) > 0)
+                            {
+                                cipherStream.Write(buffer, 0, bytesRead);                            
+                            }
+
+                        }
+                        return decryptedStream.ToArray();
                     }
-                    return decryptedStream.ToArray();
                 }
                 catch (InvalidCipherTextException ex)
                 {

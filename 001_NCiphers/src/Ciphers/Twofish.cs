@@ -20,7 +20,7 @@ namespace NCiphers.Ciphers
 
 		public Twofish()
 		{
-			this.validKeySizes = new int[] { 32, 48, 64, 128, 192, 256 };
+			this.validKeySizes = new int[] { 16, 24, 32 };
 			this.Padding = CipherPaddingMode.Pkcs7;
 			Mode = CipherBlockMode.CBC;
 			PasswordHashFunction = NCiphers.Hashing.HashAlgorithms.SHA256;

@@ -26,7 +26,7 @@ namespace BelnoTor.LivePlayer
 
         public List<AttachmentComment> pinnedMessages { get; } = new List<AttachmentComment>();
 
-        public frmLivePlayerControl playerControl;
+        private frmLivePlayerControl playerControl;
 
         public frmVisioPlayerWithComments()
         {

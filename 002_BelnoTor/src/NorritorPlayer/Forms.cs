@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using AbstractDAL.OldPlayer.Model;
-using BelnoTor.LivePlayer;
 using Google.Cloud.Firestore;
 
 namespace BelnoTor.NorritorPlayer
@@ -32,11 +31,6 @@ namespace BelnoTor.NorritorPlayer
             this.Controls.Add(this.btnClose);
             this.Name = "frmSoftwareUpdate";
             this.Text = "Software Update";
-        }
-
-        public string VersionText
-        {
-            get { return lblVersion.Text; }
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -192,22 +186,15 @@ namespace BelnoTor.LivePlayer
     /// </summary>
     public class frmChatControl : Form
     {
-        private readonly frmLivePlayerControl playerControl;
         private ListBox lstMessages;
 
         public frmChatControl(frmLivePlayerControl playerControl)
         {
-            this.playerControl = playerControl;
             this.lstMessages = new ListBox { Name = "lstMessages", Dock = DockStyle.Fill };
             this.ClientSize = new Size(280, 360);
             this.Controls.Add(this.lstMessages);
             this.Name = "frmChatControl";
             this.Text = "Chat";
-        }
-
-        public ListBox.ObjectCollection Messages
-        {
-            get { return lstMessages.Items; }
         }
 
         public void SendMessageFromPlayer(string message)

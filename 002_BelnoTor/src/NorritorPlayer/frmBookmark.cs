@@ -8,7 +8,12 @@ namespace BelnoTor.NorritorPlayer
     public class frmBookmark : Form
     {
         private NorritorLogin user;
-        public frmMediaPlayer mainForm;
+        private frmMediaPlayer main;
+        public frmMediaPlayer mainForm
+        {
+            get { return main; }
+            set { main = value; }
+        }
         public NorritorLogin userObj
         {
             get { return user; }

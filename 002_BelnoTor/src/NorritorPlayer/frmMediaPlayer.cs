@@ -34,7 +34,7 @@ namespace BelnoTor.NorritorPlayer
         public NorritorLogin userObj;
         public MediaModel _model;
         public PlayerLayout pictorLayout = new PlayerLayout();
-        public VlcControl vlcControl;
+        private VlcControl vlcControl;
         private Button btnBookmark;
 
         public frmMediaPlayer()

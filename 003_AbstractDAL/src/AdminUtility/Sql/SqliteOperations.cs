@@ -20,8 +20,8 @@ namespace AbstractDAL.AdminUtility.Sql
             try
             {
                 SQLiteConnection conn = SQLiteDatabase.Open(_dbPath);
-                // Uses the same 60-second lock wait and WAL mode as the Norritor connection, but
-                // creates no table, so the tables must already exist.
+                // Uses the same 60-second lock wait and WAL mode as the Norritor connection; opening
+                // the database makes its tables from Schema.sql.
                 conn.BusyTimeout = TimeSpan.FromSeconds(60);
                 conn.ExecuteScalar<string>("PRAGMA journal_mode=WAL;");
                 return conn;

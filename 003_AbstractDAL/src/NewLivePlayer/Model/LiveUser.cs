@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using BelnoTor.LivePlayer.Model;
 using System;
 
-
 namespace AbstractDAL.NewLivePlayer.Model
 {
     /// <summary>

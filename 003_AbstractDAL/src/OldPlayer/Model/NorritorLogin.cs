@@ -438,10 +438,54 @@ namespace AbstractDAL.OldPlayer.Model
         {
         }
 
-        public string Email { get { return e; } set { e = value; } }
-        public string FirstName { get { return f; } set { f = value; } }
-        public string UserName { get { return un; } set { un = value; } }
-        public string UserType { get { return ut; } set { ut = value; } }
+        public string Email
+        {
+            get
+            {
+                return this.e;
+            }
+            set
+            {
+                this.e = value;
+            }
+        }
+
+        public string FirstName
+        {
+            get
+            {
+                return this.f;
+            }
+            set
+            {
+                this.f = value;
+            }
+        }
+
+        public string UserName
+        {
+            get
+            {
+                return this.un;
+            }
+            set
+            {
+                this.un = value;
+            }
+        }
+
+        public string UserType
+        {
+            get
+            {
+                return this.ut;
+            }
+            set
+            {
+                this.ut = value;
+            }
+        }
+
         public string MembershipNo { get; set; }
         public string userPhoneNo { get; set; }
         public string Activation { get; set; }
