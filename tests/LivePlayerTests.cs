@@ -16,8 +16,7 @@ namespace Tests
         private static readonly DateTime Now = DateTime.UtcNow;
 
         /// <summary>
-        /// A Live user with one lecture logs in on a registered device and uses the playlist, which
-        /// then closes.
+        /// A Live user with one lecture logs in on a registered device and uses the playlist.
         /// </summary>
         private void LogInToThePlaylist(DateTime userStart, Action<frmPlaylist> use)
         {
@@ -28,14 +27,9 @@ namespace Tests
                 { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Live" }, { "Id", "L1" }, { "UserId", "u1" }, { "InstituteId", "i1" },
                 { "PlayList", new List<object> { lecture } }, { "ValidityLog", new Dictionary<string, object> { { "StartValidity", userStart } } }
             });
-            bool opened = false;
-            Answering(DialogResult.OK, () => Call(ShowLogin("anna", "pw"), "btnLogin_Click"), playlist =>
-            {
-                opened = true;
-                Application.DoEvents();
-                use((frmPlaylist)playlist);
-            });
-            Assert.True(opened);
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
+            Application.DoEvents();
+            use(Open<frmPlaylist>());
         }
 
         /// <summary>

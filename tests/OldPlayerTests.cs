@@ -16,7 +16,7 @@ namespace Tests
     public class OldPlayerTests : FormTests
     {
         /// <summary>
-        /// An "Old" user logs in on a registered device and uses the main window, which then closes.
+        /// An "Old" user logs in on a registered device and uses the main window.
         /// </summary>
         private void LogIn(Action<frmMain> use, Dictionary<string, object> fields = null)
         {
@@ -31,13 +31,8 @@ namespace Tests
                 user[field.Key] = field.Value;
             }
             Put("LoginCredentials/c1", user);
-            bool opened = false;
-            Answering(DialogResult.OK, () => Call(ShowLogin("anna", "pw"), "btnLogin_Click"), main =>
-            {
-                opened = true;
-                use((frmMain)main);
-            });
-            Assert.True(opened);
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
+            use(Open<frmMain>());
         }
 
         private frmAccount OpenAccount(frmMain main)
@@ -141,7 +136,7 @@ namespace Tests
             });
 
             Program.userObj = null;
-            Answering(DialogResult.OK, () => Call(ShowLogin("anna", "pw"), "btnLogin_Click"));
+            Call(ShowLogin("anna", "pw"), "btnLogin_Click");
             Assert.Equal(new[] { "Annie", "anna@example.org", "777" }, new[] { Program.userObj.FirstName, Program.userObj.Email, Program.userObj.userPhoneNo });
         }
 

@@ -81,11 +81,11 @@ namespace Tests
             RegisterDevice();
             Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
             var login = ShowLogin("anna", "pw");
-            var opened = new List<Form>();
-            Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), opened.Add);
-            Assert.IsType<frmMain>(opened.Single());
+            Call(login, "btnLogin_Click");
             Assert.Equal("c1", Program.userId);
             Assert.Equal("anna", Program.userObj.UserName);
+            Assert.False(login.Visible);
+            Open<frmMain>().Close();
             Assert.True(login.IsDisposed);
         }
 
@@ -202,13 +202,12 @@ namespace Tests
             var login = ShowLogin("bo", "p w");
             Field<CheckBox>(login, "chkRememberMe").Checked = true;
             Call(login, "LoginForm_Load");
-            var opened = new List<Form>();
-            Answering(DialogResult.OK, () => Call(login, "Loginform_Online_Click"), opened.Add);
+            Call(login, "Loginform_Online_Click");
             Assert.Equal("bo,p+w,Live", Field<string>(login, "remPass"));
             Assert.Equal("online", NorritorAuthentication.Login);
             Assert.Equal("u2", NorritorAuthentication.User.UserId);
-            Assert.IsType<frmPlaylist>(opened.Single());
-            Assert.True(login.IsDisposed);
+            Assert.NotNull(Open<frmPlaylist>());
+            Assert.False(login.Visible);
         }
 
         [Fact]
@@ -232,10 +231,9 @@ namespace Tests
             Assert.True(NorritorAuthentication.VerifyLogin("cai", "secret", "Live"));
             Field<MetroTextBox>(login, "txtUserName").Text = "cai";
             Field<MetroTextBox>(login, "txtPassword").Text = "secret";
-            var opened = new List<Form>();
-            Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), opened.Add);
+            Call(login, "btnLogin_Click");
             Assert.Equal("cai", NorritorAuthentication.User.UserName);
-            Assert.IsType<frmPlaylist>(opened.Single());
+            Assert.NotNull(Open<frmPlaylist>());
         }
 
         [Fact]

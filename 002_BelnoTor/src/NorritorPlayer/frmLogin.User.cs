@@ -1,5 +1,5 @@
-using System;
 using System.Linq;
+using System.Windows.Forms;
 using AbstractDAL.OldPlayer.Model;
 using Google.Cloud.Firestore;
 
@@ -18,15 +18,19 @@ namespace BelnoTor.NorritorPlayer
             Program.userObj = document.ConvertTo<NorritorLogin>();
             Program.userObj.UserName = txtUserName.Text;
             Program.userId = document.Id;
+            ShowInPlaceOfLogin(new frmMain());
+        }
+
+        /// <summary>
+        /// Hides the login and shows the window that a login opens; closing that window closes the
+        /// login, which ends the program. Not ShowDialog: under Mono, a window opened from a modal
+        /// one cannot be closed any more once a dialog has been shown.
+        /// </summary>
+        private void ShowInPlaceOfLogin(Form form)
+        {
             this.Hide();
-            new frmMain().ShowDialog();
-            if (IsDisposed)
-            {
-                // The main window's Application.Exit or Restart has closed every window, and Mono's
-                // modal loop has taken its quit: the program ends here.
-                Environment.Exit(0);
-            }
-            this.Close();
+            form.FormClosed += new FormClosedEventHandler(delegate { this.Close(); });
+            form.Show();
         }
     }
 }

@@ -146,8 +146,7 @@ namespace BelnoTor.NorritorPlayer
                         this.Visible = false;
                         this.Hide();
                         pnlLoading.Visible = false;
-                        new frmPlaylist().ShowDialog();
-                        this.Close();
+                        ShowInPlaceOfLogin(new frmPlaylist());
                     }
                 }
                 else
@@ -203,8 +202,7 @@ namespace BelnoTor.NorritorPlayer
                         this.Visible = false;
                         this.Hide();
                         pnlLoading.Visible = false;
-                        new frmPlaylist().ShowDialog();
-                        this.Close();
+                        ShowInPlaceOfLogin(new frmPlaylist());
                     }
                 }
                 else
@@ -343,8 +341,7 @@ namespace BelnoTor.NorritorPlayer
                             this.Visible = false;
                             this.Hide();
                             pnlLoading.Visible = false;
-                            new frmPlaylist().ShowDialog();
-                            this.Close();
+                            ShowInPlaceOfLogin(new frmPlaylist());
                         }
 
                     }
