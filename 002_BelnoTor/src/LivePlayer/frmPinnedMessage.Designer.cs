@@ -1,9 +1,13 @@
-using System;
-using System.Windows.Forms;
 namespace BelnoTor.LivePlayer
 {
     partial class frmPinnedMessage
     {
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
             this.lstPinnedMessages = new System.Windows.Forms.ListBox();
@@ -14,17 +18,22 @@ namespace BelnoTor.LivePlayer
             this.lstPinnedMessages.Location = new System.Drawing.Point(12, 10);
             this.lstPinnedMessages.Name = "lstPinnedMessages";
             this.lstPinnedMessages.Size = new System.Drawing.Size(330, 200);
-            this.lstPinnedMessages.DoubleClick += new EventHandler(this.Ok_Click);
+            this.lstPinnedMessages.TabIndex = 0;
+            this.lstPinnedMessages.DoubleClick += new System.EventHandler(this.Ok_Click);
             // 
             // frmPinnedMessage
             // 
-            this.ClientSize = new System.Drawing.Size(360, 240);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(354, 222);
             this.Controls.Add(this.lstPinnedMessages);
             this.Name = "frmPinnedMessage";
             this.Text = "Pinned Messages";
-            this.Load += new EventHandler(this.frmPinnedMessage_Load);
+            this.Load += new System.EventHandler(this.frmPinnedMessage_Load);
             this.ResumeLayout(false);
-            this.PerformLayout();
+
         }
+
+        #endregion
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -16,24 +15,9 @@ namespace BelnoTor.LivePlayer
     /// </summary>
     public class frmPlaylist : Form
     {
-        private ListBox lstLectures;
-        private Label lblProduct;
-        private Button btnPlay;
-        private Button btnLiveClass;
-
         public frmPlaylist()
         {
-            this.lstLectures = new ListBox { Name = "lstLectures", Location = new Point(12, 40), Size = new Size(360, 240), DisplayMember = "LectureName" };
-            this.lblProduct = new Label { Name = "lblProduct", Location = new Point(12, 12), AutoSize = true };
-            this.btnPlay = new Button { Name = "btnPlay", Location = new Point(12, 290), Text = "Play" };
-            this.btnLiveClass = new Button { Name = "btnLiveClass", Location = new Point(100, 290), Text = "Live Class", Width = 100 };
-            this.btnPlay.Click += new EventHandler(this.btnPlay_Click);
-            this.btnLiveClass.Click += new EventHandler(this.btnLiveClass_Click);
-            this.Load += new EventHandler(this.frmPlaylist_Load);
-            this.ClientSize = new Size(390, 330);
-            this.Controls.AddRange(new Control[] { lblProduct, lstLectures, btnPlay, btnLiveClass });
-            this.Name = "frmPlaylist";
-            this.Text = "Playlist";
+            InitializeComponent();
         }
 
         private LiveUser User
@@ -93,5 +77,92 @@ namespace BelnoTor.LivePlayer
             }
             return true;
         }
+
+        #region Dispose
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lblProduct = new System.Windows.Forms.Label();
+            this.lstLectures = new System.Windows.Forms.ListBox();
+            this.btnPlay = new System.Windows.Forms.Button();
+            this.btnLiveClass = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblProduct
+            // 
+            this.lblProduct.AutoSize = true;
+            this.lblProduct.Location = new System.Drawing.Point(12, 12);
+            this.lblProduct.Name = "lblProduct";
+            this.lblProduct.TabIndex = 0;
+            // 
+            // lstLectures
+            // 
+            this.lstLectures.DisplayMember = "LectureName";
+            this.lstLectures.Location = new System.Drawing.Point(12, 40);
+            this.lstLectures.Name = "lstLectures";
+            this.lstLectures.Size = new System.Drawing.Size(360, 238);
+            this.lstLectures.TabIndex = 1;
+            // 
+            // btnPlay
+            // 
+            this.btnPlay.Location = new System.Drawing.Point(12, 290);
+            this.btnPlay.Name = "btnPlay";
+            this.btnPlay.Size = new System.Drawing.Size(80, 28);
+            this.btnPlay.TabIndex = 2;
+            this.btnPlay.Text = "Play";
+            this.btnPlay.Click += new System.EventHandler(this.btnPlay_Click);
+            // 
+            // btnLiveClass
+            // 
+            this.btnLiveClass.Location = new System.Drawing.Point(100, 290);
+            this.btnLiveClass.Name = "btnLiveClass";
+            this.btnLiveClass.Size = new System.Drawing.Size(100, 28);
+            this.btnLiveClass.TabIndex = 3;
+            this.btnLiveClass.Text = "Live Class";
+            this.btnLiveClass.Click += new System.EventHandler(this.btnLiveClass_Click);
+            // 
+            // frmPlaylist
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(384, 330);
+            this.Controls.Add(this.lblProduct);
+            this.Controls.Add(this.lstLectures);
+            this.Controls.Add(this.btnPlay);
+            this.Controls.Add(this.btnLiveClass);
+            this.Name = "frmPlaylist";
+            this.Text = "Playlist";
+            this.Load += new System.EventHandler(this.frmPlaylist_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label lblProduct;
+        private System.Windows.Forms.ListBox lstLectures;
+        private System.Windows.Forms.Button btnPlay;
+        private System.Windows.Forms.Button btnLiveClass;
     }
 }

@@ -30,17 +30,60 @@ namespace BelnoTor.LivePlayer
 
         public frmVisioPlayerWithComments()
         {
-            this.Name = "frmVisioPlayerWithComments";
-            this.Text = "Live Class";
-            this.ClientSize = new System.Drawing.Size(800, 480);
-            this.Shown += new EventHandler(this.frmVisioPlayerWithComments_Shown);
+            InitializeComponent();
         }
 
         private void frmVisioPlayerWithComments_Shown(object sender, EventArgs e)
         {
             playerControl = new frmLivePlayerControl { frmVisioPlayerWithComments = this };
-            playerControl.btnPinMessage.Click += (s, a) => new frmPinnedMessage { pinnedMessages = pinnedMessages }.ShowDialog(playerControl);
+            playerControl.btnPinMessage.Click += new EventHandler(this.btnPinMessage_Click);
             playerControl.Show(this);
         }
+
+        private void btnPinMessage_Click(object sender, EventArgs e)
+        {
+            new frmPinnedMessage { pinnedMessages = pinnedMessages }.ShowDialog(playerControl);
+        }
+
+        #region Dispose
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // frmVisioPlayerWithComments
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(640, 400);
+            this.Name = "frmVisioPlayerWithComments";
+            this.Text = "Live Class";
+            this.Shown += new System.EventHandler(this.frmVisioPlayerWithComments_Shown);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.ComponentModel.IContainer components = null;
     }
 }

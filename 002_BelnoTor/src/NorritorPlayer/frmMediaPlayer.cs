@@ -34,36 +34,10 @@ namespace BelnoTor.NorritorPlayer
         public NorritorLogin userObj;
         public MediaModel _model;
         public PlayerLayout pictorLayout = new PlayerLayout();
-        private VlcControl vlcControl;
-        private Button btnBookmark;
 
         public frmMediaPlayer()
         {
-            this.vlcControl = new VlcControl();
-            this.btnBookmark = new Button();
-            this.SuspendLayout();
-            // 
-            // vlcControl
-            // 
-            this.vlcControl.Dock = DockStyle.Fill;
-            this.vlcControl.Name = "vlcControl";
-            this.vlcControl.VlcLibDirectoryNeeded += new EventHandler<VlcLibDirectoryNeededEventArgs>(this.vlcControl_VlcLibDirectoryNeeded);
-            // 
-            // btnBookmark
-            // 
-            this.btnBookmark.Dock = DockStyle.Bottom;
-            this.btnBookmark.Name = "btnBookmark";
-            this.btnBookmark.Text = "Bookmarks";
-            this.btnBookmark.Click += new EventHandler(this.btnBookmark_Click);
-            // 
-            // frmMediaPlayer
-            // 
-            this.ClientSize = new System.Drawing.Size(800, 480);
-            this.Controls.Add(this.vlcControl);
-            this.Controls.Add(this.btnBookmark);
-            this.Name = "frmMediaPlayer";
-            this.Load += new EventHandler(this.frmMediaPlayer_Load);
-            this.ResumeLayout(false);
+            InitializeComponent();
         }
 
         public double Duration
@@ -100,19 +74,70 @@ namespace BelnoTor.NorritorPlayer
         {
             new frmBookmark { mainForm = this, userObj = userObj, userType = userObj.UserType, subjectName = lecObj == null ? null : lecObj.pn }.Show(this);
         }
-    }
 
-    /// <summary>
-    /// The old player's frame, which owns the lecture window.
-    /// </summary>
-    public class frmPlayer : Form
-    {
-        public frmPlayer(string subscriptionId, NorritorUserSubscription subscription, frmMediaPlayer mediaPlayer, string userId, Lecture lecture)
+        #region Dispose
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
         {
-            this.Name = "frmPlayer";
-            this.Text = lecture == null ? "Player" : lecture.ln;
-            this.ClientSize = new System.Drawing.Size(820, 520);
-            this.Show();
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.vlcControl = new Vlc.DotNet.Forms.VlcControl();
+            this.btnBookmark = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // vlcControl
+            // 
+            this.vlcControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.vlcControl.Location = new System.Drawing.Point(0, 0);
+            this.vlcControl.Name = "vlcControl";
+            this.vlcControl.Size = new System.Drawing.Size(800, 452);
+            this.vlcControl.TabIndex = 0;
+            this.vlcControl.VlcLibDirectoryNeeded += new System.EventHandler<Vlc.DotNet.Forms.VlcLibDirectoryNeededEventArgs>(this.vlcControl_VlcLibDirectoryNeeded);
+            // 
+            // btnBookmark
+            // 
+            this.btnBookmark.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnBookmark.Location = new System.Drawing.Point(0, 452);
+            this.btnBookmark.Name = "btnBookmark";
+            this.btnBookmark.Size = new System.Drawing.Size(800, 28);
+            this.btnBookmark.TabIndex = 1;
+            this.btnBookmark.Text = "Bookmarks";
+            this.btnBookmark.Click += new System.EventHandler(this.btnBookmark_Click);
+            // 
+            // frmMediaPlayer
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(800, 480);
+            this.Controls.Add(this.vlcControl);
+            this.Controls.Add(this.btnBookmark);
+            this.Name = "frmMediaPlayer";
+            this.Load += new System.EventHandler(this.frmMediaPlayer_Load);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private Vlc.DotNet.Forms.VlcControl vlcControl;
+        private System.Windows.Forms.Button btnBookmark;
     }
 }
