@@ -211,6 +211,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOnlineUserWithOtherCurrentUsersSeesTheCourseList()
+        {
+            RegisterDevice();
+            string expiry = DateTime.Now.AddYears(1).ToString("s");
+            Put("onlineLoginCredentials/o1", new Dictionary<string, object> { { "UserName", "bo" }, { "Password", "pw" }, { "Login", "online" }, { "useremail", "bo" }, { "ExpiryDateTime", expiry }, { "Student", "x" } });
+            Put("onlineLoginCredentials/Student", new Dictionary<string, object> { { "useremail", "cy" }, { "ExpiryDateTime", expiry }, { "email", "cy@example.org" } });
+            var login = ShowLogin("bo", "pw");
+            var opened = new List<Form>();
+            Answering(DialogResult.OK, () => Call(login, "Loginform_Online_Click"), opened.Add);
+            Assert.IsType<frmLiveCoursesList>(opened.Single());
+            Assert.True(login.IsDisposed);
+        }
+
+        [Fact]
         public void ARegisteredUserCanLogIn()
         {
             RegisterDevice();

@@ -334,7 +334,8 @@ namespace BelnoTor.NorritorPlayer
                         if (list.Count > 0)
                         {
                             this.Hide();
-
+                            new BelnoTor.LivePlayer.frmLiveCoursesList(list, this.txtUserName.Text, this.txtPassword.Text).ShowDialog();
+                            this.Close();
                         }
                         else
                         {
