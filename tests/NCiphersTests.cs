@@ -103,11 +103,15 @@ namespace Tests
             byte[] paddedIv = new byte[16];
             Array.Copy(iv, paddedIv, 3);
             Assert.Equal(shortKey, aes.EncryptBytes(Text, padded, paddedIv));
-            // A key longer than the largest size is cut to 32 bytes.
+            // An accepted key size is used whole; a longer key is cut to 32 bytes.
+            Assert.NotEqual(aes.EncryptBytes(Text, Key, paddedIv), aes.EncryptBytes(Text, Key.Take(16).ToArray(), paddedIv));
             byte[] longKey = Enumerable.Range(0, 40).Select(b => (byte)b).ToArray();
             Assert.Equal(aes.EncryptBytes(Text, longKey, paddedIv), aes.EncryptBytes(Text, longKey.Take(32).ToArray(), paddedIv));
             var twofish = new Twofish();
             Assert.Equal(Text, twofish.DecryptBytes(twofish.EncryptBytes(Text, longKey, paddedIv), longKey, paddedIv));
+            // Blowfish's salt, the IV of its salted strings, is aligned to the block size.
+            var blowfish = new Blowfish();
+            Assert.Equal("secret", blowfish.DecryptString(blowfish.EncryptString("secret", "pw", "salt"), "pw", "salt"));
 
             aes.StrictKeys = true;
             Assert.ThrowsAny<Exception>(() => aes.EncryptBytes(Text, new byte[] { 7, 7 }, iv));

@@ -39,7 +39,7 @@ namespace NCiphers.Ciphers
                 this.validKeySizesBits[c] = this.validKeySizes[c] * 8; 
             }
 
-            this.currentKeySize = this.validKeySizes[0];
+            this.currentKeySize = 0;
             this.i = blockSize;
         }
 

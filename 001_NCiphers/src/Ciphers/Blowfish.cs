@@ -85,7 +85,7 @@ namespace NCiphers.Ciphers
         {
             byte[] data = Encoding.UTF8.GetBytes(message);
             byte[] key = AlignKey(HashTools.Digest(hash, password));
-            byte[] saltBytes = Encoding.UTF8.GetBytes(salt);
+            byte[] saltBytes = AlignIV(Encoding.UTF8.GetBytes(salt));
             byte[] encryptedBytes = EncryptBytes(data, key, saltBytes);
             return Convert.ToBase64String(encryptedBytes);
         }
@@ -305,7 +305,7 @@ namespace NCiphers.Ciphers
 		public string DecryptString(string encryptedMessage, string password, string salt)
         {
             byte[] dataBytes = Convert.FromBase64String(encryptedMessage);
-            byte[] saltBytes = Encoding.UTF8.GetBytes(salt);
+            byte[] saltBytes = AlignIV(Encoding.UTF8.GetBytes(salt));
             byte[] decryptedData = DecryptBytes(dataBytes, password, saltBytes);
             return BaseLib.UTF8GetString(decryptedData).Replace("\0", "");
         }      
