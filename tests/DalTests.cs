@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using AbstractDAL.AdminUtility;
 using AbstractDAL.AdminUtility.DAL;
 using AbstractDAL.License;
@@ -22,6 +24,20 @@ namespace Tests
             {
                 Directory.Delete(appData, true);
             }
+        }
+
+        [DllImport("libc")]
+        private static extern int readlink(string path, byte[] buffer, int size);
+
+        // Counts this process's open file descriptors on a database file (Linux, /proc).
+        private static int OpenHandles(string fileName)
+        {
+            return Directory.GetFiles("/proc/self/fd").Count(fd =>
+            {
+                byte[] target = new byte[4096];
+                int length = readlink(fd, target, target.Length);
+                return length > 0 && Encoding.UTF8.GetString(target, 0, length).EndsWith(fileName);
+            });
         }
 
         [Fact]
@@ -56,6 +72,7 @@ namespace Tests
             note.NoteDescription = "Read ch. 2";
             Assert.Equal(1, ClassNoteDAL.UpdateClassNote(note));
             Assert.Equal("Read ch. 2", ClassNoteDAL.GetAllClassNote(note.Id.ToString()).Single().NoteDescription);
+            Assert.Equal(0, OpenHandles("MercuryContent.sqlite"));
         }
 
         [Fact]
@@ -183,6 +200,7 @@ namespace Tests
             {
                 Assert.Equal("All", c.Query<OttSubClass>("select * from OttSubClass").Single().ct);
             }
+            Assert.Equal(0, OpenHandles("MercuryContent.sqlite"));
         }
 
         [Fact]

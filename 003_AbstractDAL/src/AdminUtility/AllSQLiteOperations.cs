@@ -23,8 +23,8 @@ namespace AbstractDAL.AdminUtility
             int success = 0;
             try
             {
-                SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection();
-                MySqlconnect.RunInTransaction(
+                using (SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection())
+                    MySqlconnect.RunInTransaction(
                     () =>
                     {
                         MySqlconnect.Execute(query, (args ?? new List<string>()).ToArray());

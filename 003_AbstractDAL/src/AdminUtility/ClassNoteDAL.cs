@@ -16,8 +16,8 @@ namespace AbstractDAL.AdminUtility
 
                 stmts3 = stmts3 + "INSERT OR IGNORE INTO ClassNote (Id, ClassId, NoteTitle,  NoteDescription,  NoteType) " +
                 "VALUES (NULL, ?, ?, ?, ?);";
-                SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection();
-                MySqlconnect.RunInTransaction(
+                using (SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection())
+                    MySqlconnect.RunInTransaction(
                                       () =>
                                   {
                                       SQLiteCommand s = MySqlconnect.CreateCommand(stmts3, classNote.ClassId, classNote.NoteTitle, classNote.NoteDescription, classNote.NoteType);
@@ -47,7 +47,7 @@ namespace AbstractDAL.AdminUtility
 
                 List<string> args = new List<string> { Convert.ToString(classNote.ClassId), Convert.ToString(classNote.NoteTitle), Convert.ToString(classNote.NoteDescription), Convert.ToString(classNote.NoteType), Convert.ToString(classNote.Id) };
                 int r = AllSQLiteOperations.ExecuteWrite(query, args);
-                operationStatus = 1;
+                operationStatus = r;
             }
             catch (Exception ex)
             {
@@ -64,9 +64,11 @@ namespace AbstractDAL.AdminUtility
                 string query = $"select * from ClassNote Where ClassId={clientId}";
 
 
-                SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
-                connection.CreateTable<ClassNote>();
-                classNoteList = connection.Query<ClassNote>(query);
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
+                {
+                    connection.CreateTable<ClassNote>();
+                    classNoteList = connection.Query<ClassNote>(query);
+                }
 
 
             }
@@ -85,9 +87,11 @@ namespace AbstractDAL.AdminUtility
                 string query = "select * from ClassNote Where Id=?";
 
 
-                SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
-                connection.CreateTable<ClassNote>();
-                classNoteList = connection.Query<ClassNote>(query, uniqueId);
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
+                {
+                    connection.CreateTable<ClassNote>();
+                    classNoteList = connection.Query<ClassNote>(query, uniqueId);
+                }
 
 
             }

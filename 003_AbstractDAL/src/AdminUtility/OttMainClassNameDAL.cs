@@ -16,8 +16,8 @@ namespace AbstractDAL.AdminUtility
 
                 stmts3 = stmts3 + "INSERT OR IGNORE INTO OttMainClass (i, n, ui,  lc,  cc) VALUES (NULL, ?, ?, ?, ?);";
 
-                SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
-                connection.RunInTransaction(
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
+                    connection.RunInTransaction(
                                       () =>
                                   {
                                       SQLiteCommand s = connection.CreateCommand(stmts3, course.n, course.ui, course.lc, course.cc);
@@ -47,7 +47,7 @@ namespace AbstractDAL.AdminUtility
 
                 List<string> args = new List<string> { course.i.ToString(), course.n, course.ui, course.lc.ToString(), course.cc.ToString(), course.i.ToString() };
                 int r = AllSQLiteOperations.ExecuteWrite(query, args);
-                operationStatus = 1;
+                operationStatus = r;
             }
             catch (Exception ex)
             {
@@ -65,7 +65,7 @@ namespace AbstractDAL.AdminUtility
             try
             {
                 int r = AllSQLiteOperations.ExecuteWrite(query, args);
-                operationStatus = 1;
+                operationStatus = r;
             }
 
             catch (Exception ex)
@@ -92,10 +92,12 @@ namespace AbstractDAL.AdminUtility
                 {
                     query = "select * from OttMainClass Where i=" + clientId;
                 }
-                SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection();
-                MySqlconnect.CreateTable<OttMainClass>();
+                using (SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection())
+                {
+                    MySqlconnect.CreateTable<OttMainClass>();
 
-                classList = MySqlconnect.Query<OttMainClass>(query);
+                    classList = MySqlconnect.Query<OttMainClass>(query);
+                }
             }
             catch (Exception ex)
             { }

@@ -17,8 +17,8 @@ namespace AbstractDAL.AdminUtility
 
                 stmts3 = stmts3 + "INSERT OR IGNORE INTO OttSubClass (i, n, ui, ct, lc, pw, cpw, cc) VALUES (NULL, ?, ?, ?, ?, ?, ?, ?);";
 
-                SQLiteConnection connection = AllSQLiteOperations.InitializeConnection();
-                connection.RunInTransaction(
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
+                    connection.RunInTransaction(
                                       () =>
                                   {
                                       connection.Execute(stmts3, course.n, course.ui, course.ct, course.lc, course.pw, course.cpw, course.cc);
