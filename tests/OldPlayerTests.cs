@@ -147,9 +147,12 @@ namespace Tests
             string copy = Path.Combine(Path.GetTempPath(), name);
             File.Copy("/bin/sleep", copy, true);
             string marker = copy + ".started";
+            // The launched player runs under a shell whose name holds the product's name too: it
+            // must outlive the launch.
+            File.Copy("/bin/sh", copy + "-sh", true);
             string script = Path.Combine(Directory.CreateDirectory(copy + ".d").FullName, "go.sh");
-            File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\nsleep 2\n");
-            Process.Start("chmod", "+x " + copy + " " + script).WaitForExit();
+            File.WriteAllText(script, "#!" + copy + "-sh\nsleep 1\ntouch " + marker + "\n");
+            Process.Start("chmod", "+x " + copy + " " + copy + "-sh " + script).WaitForExit();
             Put("Product/p1", new Dictionary<string, object> { { "ModuleName", "Player" }, { "FilePath", script }, { "OriginalName", name } });
             LogIn(main =>
             {
@@ -268,6 +271,8 @@ namespace Tests
                 Assert.Equal(new[] { "Please Select Lecture" }, Answering(DialogResult.OK, () => Call(history, "btnOk_Click")));
                 Assert.Equal(new[] { "Not Purchased Yet Please Contact Admin" }, Answering(DialogResult.OK, () => Play(history, "L1")));
                 Assert.Null(Open<frmMediaPlayer>());
+                lectures.Items.Cast<PlayHistory>().Single(h => h.lectureNo == "L1").lectureId = "lec1";
+                Assert.Single(Answering(DialogResult.OK, () => Play(history, "L1")));
 
                 frmMediaPlayer player = Play(history, "L2");
                 Assert.IsType<frmPlayer>(player.Owner);
@@ -308,10 +313,15 @@ namespace Tests
                 Assert.Equal(new[] { "Bookmark name already present!" }, Answering(DialogResult.OK, enter));
                 Assert.Equal(new[] { "Please enter a bookmark name!" }, Answering(DialogResult.OK, enter));
                 Assert.Equal(3, Program.userObj.Bookmark.Count);
+                // Paused, the bookmark keeps the elapsed time as well.
+                Field<Vlc.DotNet.Forms.VlcControl>(player, "vlcControl").Pause();
+                name.Text = "Paused";
+                enter();
+                Assert.Equal(30.0, Program.userObj.Bookmark.Last().Date);
 
                 list.SelectedIndex = 0;
                 Call(bookmark, "picDeleteBookmark_Click");
-                Assert.Equal(new[] { "Mirror" }, list.Items.Cast<string>());
+                Assert.Equal(new[] { "Mirror", "Paused" }, list.Items.Cast<string>());
                 Assert.DoesNotContain(Program.userObj.Bookmark, b => b.Bookmark_Name == "Intro");
 
                 Program.userObj.UserType = "Admin";

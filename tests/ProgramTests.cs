@@ -34,6 +34,8 @@ namespace Tests
                 { "PlayList", new List<object> { Course("S1", 2, "Offered"), Course("S2", -10, "Offered"), Course("S3", 20, "Offered"), Course("S4", 3, "NotOffered") } }
             });
             Put("LoginCredentials/" + otherId, new Dictionary<string, object> { { "useremail", "bo" }, { "ExpiryDateTime", expiry }, { "email", "bo@example.org" } });
+            // A current document that the user's own does not name is left out.
+            Put("LoginCredentials/c3", new Dictionary<string, object> { { "useremail", "cy" }, { "ExpiryDateTime", expiry }, { "email", "cy@example.org" } });
             var login = ShowLogin("anna", "pw");
             bool opened = false;
             Answering(DialogResult.OK, () => Call(login, "btnLogin_Click"), form =>
@@ -87,6 +89,30 @@ namespace Tests
             Assert.False(login.Visible);
             Open<frmMain>().Close();
             Assert.True(login.IsDisposed);
+        }
+
+        [Fact]
+        public void AnOldUserLogsInOnline()
+        {
+            RegisterDevice();
+            Put("LoginCredentials/c1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
+            Put("onlineLoginCredentials/o1", new Dictionary<string, object> { { "UserName", "anna" }, { "Password", "pw" }, { "Login", "Old" } });
+            Assert.Empty(Answering(DialogResult.OK, () => Call(ShowLogin("anna", "pw"), "Loginform_Online_Click")));
+            Assert.Equal("c1", Program.userId);
+            Assert.NotNull(Open<frmMain>());
+        }
+
+        [Fact]
+        public void TheKeyFilterStopsOnlyKeyMessagesWhileSuppressing()
+        {
+            var filter = new BelnoTor.KeyboardMouse.IgnoreKeyPressFilter();
+            Message key = Message.Create(IntPtr.Zero, 0x0100, IntPtr.Zero, IntPtr.Zero);
+            Message paint = Message.Create(IntPtr.Zero, 0x000F, IntPtr.Zero, IntPtr.Zero);
+            BelnoTor.KeyboardMouse.IgnoreKeyPressFilter.SuppressKeys = true;
+            Assert.True(filter.PreFilterMessage(ref key));
+            Assert.False(filter.PreFilterMessage(ref paint));
+            BelnoTor.KeyboardMouse.IgnoreKeyPressFilter.SuppressKeys = false;
+            Assert.False(filter.PreFilterMessage(ref key));
         }
 
         [Fact]
@@ -174,8 +200,9 @@ namespace Tests
                     db.Collection("LiveClasses").Document("live-I1").UpdateAsync(new Dictionary<string, object> { { "IsLive", true } }).Wait();
                     Assert.True(s1.IsLive);
 
-                    var grid = Field<DataGridView>(courses, "dgvAllCourses");
-                    grid.Rows[1].Selected = true;
+                    // Join takes the row picked on the tab that shows: Current Week, S1 alone.
+                    Field<DataGridView>(courses, "dgvAllCourses").Rows[0].Selected = true;
+                    Field<DataGridView>(courses, "dgvCurrentWeek").Rows[0].Selected = true;
                     Assert.Equal(new[] { "Once Participated you cannot continue again?" }, Answering(DialogResult.No, () => Call(courses, "btnJoin_Click")));
                     Assert.Null(s1.UserId);
                     Answering(DialogResult.Yes, () => Call(courses, "btnJoin_Click"));

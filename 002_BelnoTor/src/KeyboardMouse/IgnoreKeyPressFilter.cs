@@ -7,11 +7,12 @@ namespace BelnoTor.KeyboardMouse
         public static bool SuppressKeys;
 
         /// <summary>
-        /// Returning true stops every message from being dispatched while this filter is installed.
+        /// Returning true stops a keyboard message (WM_KEYFIRST to WM_KEYLAST) from being dispatched
+        /// while SuppressKeys is set.
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
-            return true;
+            return SuppressKeys && m.Msg >= 0x0100 && m.Msg <= 0x0109;
         }
     }
 }

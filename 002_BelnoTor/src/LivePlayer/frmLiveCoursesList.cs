@@ -266,9 +266,9 @@ namespace BelnoTor.LivePlayer
         {
             try
             {
-                // Always joins the first selected row of the All Courses grid, whatever tab is
-                // showing; no selection throws and is ignored.
-                ParticipateInCourse((PlayList)this.dgvAllCourses.SelectedRows[0].DataBoundItem);
+                // Joins the first selected row of the grid on the tab that is showing; no selection
+                // throws and is ignored.
+                ParticipateInCourse((PlayList)((DataGridView)this.tabCourses.SelectedTab.Controls[0]).SelectedRows[0].DataBoundItem);
             }
             catch (Exception ex)
             {

@@ -138,8 +138,8 @@ namespace BelnoTor.LivePlayer
         {
             try
             {
-                frmInappropriateRules frm = new frmInappropriateRules();
-                frm.ShowDialog();
+                using (frmInappropriateRules frm = new frmInappropriateRules())
+                    frm.ShowDialog();
             }
             catch (Exception ex)
             {

@@ -112,7 +112,6 @@ namespace BelnoTor.NorritorPlayer
                 URL = user.FilePath;
                 AppName = user.OriginalName;
             }
-            System.Diagnostics.Process.Start(URL);
             Process[] processes = Process.GetProcesses();
 
             var matchingProcesses = from p in processes
@@ -127,6 +126,7 @@ namespace BelnoTor.NorritorPlayer
             {
                 process.Kill();
             }
+            System.Diagnostics.Process.Start(URL);
         }
 
         private void lnkEditProfile_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -63,7 +63,7 @@ namespace BelnoTor.NorritorPlayer
             }
             if (!mainForm.isVideoPlaying)
             {
-                mainForm._model.StreamSource.Position = Convert.ToInt32(mainForm.pictorLayout.mediaBarTimeRemaining.Text);
+                mainForm._model.StreamSource.Position = Convert.ToInt32(mainForm.pictorLayout.mediaBarTimeElapsed.Text);
             }
             else
             {

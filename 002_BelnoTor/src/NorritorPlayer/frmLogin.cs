@@ -116,16 +116,16 @@ namespace BelnoTor.NorritorPlayer
                         return;
                     }
                     this.pnlLoading.Visible = true;
-                    QuerySnapshot querySnapshot = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync().Result;
+                    QuerySnapshot querySnapshot = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync();
                     List<string> list = new List<string>();
                     for (int i = 0; i < querySnapshot.Count; i++)
                     {
-                        QuerySnapshot querySnapshotOther = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).
-                            WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync().Result;
+                        QuerySnapshot querySnapshotOther = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).
+                            WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
                         foreach (DocumentSnapshot document in querySnapshotOther.Documents)
                         {
                             string text = document.Id;
-                            if (querySnapshot.Documents[i].GetValue<string>(text) != document.GetValue<string>("email"))
+                            if (querySnapshot.Documents[i].ContainsField(text) && querySnapshot.Documents[i].GetValue<string>(text) != document.GetValue<string>("email"))
                             {
                                 if (!list.Contains(text))
                                 {
@@ -173,15 +173,15 @@ namespace BelnoTor.NorritorPlayer
                         return;
                     }
                     this.pnlLoading.Visible = true;
-                    QuerySnapshot querySnapshotVal = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync().Result;
+                    QuerySnapshot querySnapshotVal = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync();
                     List<string> list3 = new List<string>();
                     for (int j = 0; j < querySnapshotVal.Count; j++)
                     {
-                        QuerySnapshot querySnapshot5 = db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync().Result;
+                        QuerySnapshot querySnapshot5 = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
                         foreach (DocumentSnapshot document2 in querySnapshot5.Documents)
                         {
                             string text2 = document2.Id;
-                            if (querySnapshotVal.Documents[j].GetValue<string>(text2) != document2.GetValue<string>("email"))
+                            if (querySnapshotVal.Documents[j].ContainsField(text2) && querySnapshotVal.Documents[j].GetValue<string>(text2) != document2.GetValue<string>("email"))
                             {
                                 if (!list3.Contains(text2))
                                 {
@@ -313,15 +313,15 @@ namespace BelnoTor.NorritorPlayer
                         NorritorAuthentication.User.UserName = txtUserName.Text;
                         NorritorAuthentication.User.Password = txtPassword.Text;
                         this.pnlLoading.Visible = true;
-                        QuerySnapshot querySnapshot = db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync().Result;
+                        QuerySnapshot querySnapshot = await db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync();
                         List<string> list = new List<string>();
                         for (int i = 0; i < querySnapshot.Count; i++)
                         {
-                            QuerySnapshot querySnapshot2 = db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync().Result;
+                            QuerySnapshot querySnapshot2 = await db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
                             foreach (DocumentSnapshot document2 in querySnapshot2.Documents)
                             {
                                 string text = document2.Id;
-                                if (querySnapshot.Documents[i].GetValue<string>(text) != document2.GetValue<string>("email"))
+                                if (querySnapshot.Documents[i].ContainsField(text) && querySnapshot.Documents[i].GetValue<string>(text) != document2.GetValue<string>("email"))
                                 {
                                     if (!list.Contains(text))
                                     {
@@ -354,7 +354,7 @@ namespace BelnoTor.NorritorPlayer
                 }
                 else
                 {
-                    if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "online"))
+                    if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "Old"))
                     {
                         NorritorAuthentication.Login = "online";
                         QuerySnapshot querySnapshotOne = await db.Collection("onlineLoginCredentials")

@@ -58,7 +58,7 @@ namespace BelnoTor.NorritorPlayer
                         {
                             // lectureId is split on '|', and the second part is used as the
                             // Lectures document id. An id with no '|' throws here, and the outer
-                            // catch swallows it without a message.
+                            // catch shows its message.
                             DocumentReference doc1 = db.Collection("Lectures").Document(selectedHistory.lectureId.Split(new[] { '|' })[1]);
                             DocumentSnapshot doc1snap = await doc1.GetSnapshotAsync();
                             if (doc1snap.Exists)
@@ -72,8 +72,8 @@ namespace BelnoTor.NorritorPlayer
                                 QuerySnapshot snapshot = await query.GetSnapshotAsync();
                                 if (snapshot.Count > 0)
                                 {
-                                    // A player is opened for each matching subscription document,
-                                    // so two matches open two players.
+                                    // A player is opened for the first matching subscription
+                                    // document only.
                                     foreach (DocumentSnapshot document in snapshot.Documents)
                                     {
                                         NorritorUserSubscription obj = document.ConvertTo<NorritorUserSubscription>();
@@ -100,7 +100,7 @@ namespace BelnoTor.NorritorPlayer
                                         playUi.Show(player);
 
                                         player.BringToFront();
-
+                                        break;
                                     }
                                 }
                                 else
@@ -124,6 +124,7 @@ namespace BelnoTor.NorritorPlayer
             }
             catch(Exception ex)
             {
+                MessageBox.Show(ex.Message, "Try again Later");
             }
             
         }
