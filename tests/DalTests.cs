@@ -72,6 +72,7 @@ namespace Tests
             note.NoteDescription = "Read ch. 2";
             Assert.Equal(1, ClassNoteDAL.UpdateClassNote(note));
             Assert.Equal("Read ch. 2", ClassNoteDAL.GetAllClassNote(note.Id.ToString()).Single().NoteDescription);
+            Assert.Equal(0, ClassNoteDAL.UpdateClassNote(new ClassNote { Id = note.Id + 100, ClassId = "7" }));
             Assert.Equal(0, OpenHandles("MercuryContent.sqlite"));
         }
 
@@ -192,8 +193,9 @@ namespace Tests
             main.lc = 4;
             OttMainClassNameDAL.UpdateClassCourse(main);
             Assert.Equal(4, OttMainClassNameDAL.GetAllClassForLicense(main.i).Single().lc);
-            OttMainClassNameDAL.DeleteClassCourse(main.i);
+            Assert.Equal(1, OttMainClassNameDAL.DeleteClassCourse(main.i));
             Assert.Empty(OttMainClassNameDAL.GetAllClassForLicense(0));
+            Assert.Equal(0, OttMainClassNameDAL.UpdateClassCourse(main));
 
             Assert.Equal(1, OttSubClassNameDAL.AddClassCourse(new OttSubClass { n = "Sub", ui = "s1", ct = "All", lc = 2, pw = "p", cpw = "p", cc = 1 }));
             using (var c = AllSQLiteOperations.InitializeConnection())

@@ -27,8 +27,7 @@ namespace AbstractDAL.AdminUtility
                     MySqlconnect.RunInTransaction(
                     () =>
                     {
-                        MySqlconnect.Execute(query, (args ?? new List<string>()).ToArray());
-                        success = 1;
+                        success = MySqlconnect.Execute(query, (args ?? new List<string>()).ToArray());
                     }
                     );
             }
