@@ -158,7 +158,7 @@ namespace Tests
         public void CustomSymbolPaddingPadsWithItsSymbol()
         {
             var aes = new AES { Mode = CipherBlockMode.ECB, Padding = CipherPaddingMode.CustomPadding };
-            aes.CustomPaddinglmplementation = new CustomSymbolPadding('#');
+            aes.CustomPaddingImplementation = new CustomSymbolPadding('#');
             byte[] data = Encoding.ASCII.GetBytes("abc");
             byte[] encrypted = aes.EncryptBytes(data, Key);
             Assert.Equal(data, aes.DecryptBytes(encrypted, Key));

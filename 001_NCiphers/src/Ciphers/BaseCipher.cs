@@ -16,7 +16,7 @@ namespace NCiphers.Ciphers
         protected int[] validKeySizes;
         protected int[] validKeySizesBits;
         protected int currentKeySize;
-        protected int i;
+        protected int blockSize;
         private IBlockCipherPadding customPadding = new ZeroBytePadding();
 
         public BaseCipher() 
@@ -40,7 +40,7 @@ namespace NCiphers.Ciphers
             }
 
             this.currentKeySize = 0;
-            this.i = blockSize;
+            this.blockSize = blockSize;
         }
 
         protected byte[] ZeroIV()
@@ -57,7 +57,7 @@ namespace NCiphers.Ciphers
 
         public int BlockSize
         {
-            get { return i; }
+            get { return blockSize; }
         }
 
         public int[] AcceptedKeySizes()
@@ -98,7 +98,7 @@ namespace NCiphers.Ciphers
             set { this.hash = value; }
         }
 
-        public IBlockCipherPadding CustomPaddinglmplementation
+        public IBlockCipherPadding CustomPaddingImplementation
         {
             get { return this.customPadding; }
             set { this.customPadding = value; }

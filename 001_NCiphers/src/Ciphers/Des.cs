@@ -37,7 +37,7 @@ namespace NCiphers.Ciphers {
         }
 
         public int BlockSize {
-            get { return i; }
+            get { return blockSize; }
         }
 
         public string EncryptString(string message, string password) {

@@ -60,7 +60,7 @@ namespace NCiphers.Ciphers
         /// </summary>
         public int BlockSize
 	    {
-        	get { return i; }
+        	get { return blockSize; }
     	}
 
         /// <summary>

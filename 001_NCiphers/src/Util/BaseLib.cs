@@ -43,11 +43,11 @@ namespace NCiphers.Util
             #region take cipher settings
             Ciphers.CipherBlockMode mode = cipher.Mode;
             Ciphers.CipherPaddingMode paddingMode = cipher.Padding;
-            IBlockCipherPadding customPadding = cipher.CustomPaddinglmplementation;
+            IBlockCipherPadding customPadding = cipher.CustomPaddingImplementation;
             #endregion
 
             // No padding as default
-            bool isCipherText = false;
+            bool isCipherTextStealing = false;
             bool paddingRequired = false;
             #region take padder instance
             IBlockCipherPadding padder = null;
@@ -106,13 +106,11 @@ namespace NCiphers.Util
                 case Ciphers.CipherBlockMode.CFB:
                     // Feedback size is in bits and covers the whole block, e.g. a 16-byte block
                     // gives 128.
-                    int cfbVal = 8 * engine.GetBlockSize();
-                    engine = new CfbBlockCipher(engine, cfbVal);
+                    engine = new CfbBlockCipher(engine, 8 * engine.GetBlockSize());
                     goto case Ciphers.CipherBlockMode.ECB;
 
                 case Ciphers.CipherBlockMode.CFB1:
-                    int cfb1bVal = 8 * engine.GetBlockSize();
-                    engine = new Cfb1BlockCipher(engine, cfb1bVal);
+                    engine = new Cfb1BlockCipher(engine, 8 * engine.GetBlockSize());
                     goto case Ciphers.CipherBlockMode.ECB;
 
                 case Ciphers.CipherBlockMode.CTR:
@@ -120,7 +118,7 @@ namespace NCiphers.Util
                     goto case Ciphers.CipherBlockMode.ECB;
 
                 case Ciphers.CipherBlockMode.CTS:
-                    isCipherText = true;
+                    isCipherTextStealing = true;
                     engine = new CbcBlockCipher(engine);
                     goto case Ciphers.CipherBlockMode.ECB;
 
@@ -129,8 +127,7 @@ namespace NCiphers.Util
                     goto case Ciphers.CipherBlockMode.ECB;
 
                 case Ciphers.CipherBlockMode.OFB:
-                    int ofbVal = 8 * engine.GetBlockSize();
-                    engine = new OfbBlockCipher(engine, ofbVal);
+                    engine = new OfbBlockCipher(engine, 8 * engine.GetBlockSize());
                     goto case Ciphers.CipherBlockMode.ECB;
 
                 case Ciphers.CipherBlockMode.OPENPGPCFB:
@@ -156,7 +153,7 @@ namespace NCiphers.Util
             // CTS returns before the padder is checked, so a padding choice has no effect there.
             // Without a padder, modes that cannot take a partial block need input that is a whole
             // number of blocks.
-            if (isCipherText)
+            if (isCipherTextStealing)
             {
                 // CTS must be used with a padding of NoPadding (Splitted for logical reasons)
                 return new CtsBlockCipher(engine);
