@@ -41,7 +41,7 @@ namespace NCiphers.Hashing
 
         public uint GetValue()
         {
-            return (uint)(crc & 0xffffffffL);
+            return crc;
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace NCiphers.Hashing
             return DigestUtilities.ToHexString(BitConverter.GetBytes(GetValue()));
         }
 
-        public void reset()
+        public void Reset()
         {
             crc = 0;
         }
@@ -77,7 +77,7 @@ namespace NCiphers.Hashing
             crc = ~c;
         }
 
-        public void update(byte[] buf, int off, int len)
+        public void Update(byte[] buf, int off, int len)
         {
             uint c = ~crc;
             while (--len >= 0)
@@ -86,20 +86,20 @@ namespace NCiphers.Hashing
             }
             crc = ~c;
         }
-        public void update(byte[] buf)
+        public void Update(byte[] buf)
         {
-            update(buf, 0, buf.Length);
+            Update(buf, 0, buf.Length);
         }
 
         public void Update(byte[] buf, int len)
         {
-            update(buf, 0, len);
+            Update(buf, 0, len);
         }
 
         /// <summary>
         /// The low length bytes of value, most significant first.
         /// </summary>
-        public static byte[] toBytes(long value, int length)
+        public static byte[] ToBytes(long value, int length)
         {
             byte[] result = new byte[length];
             for (int c = length - 1; c >= 0; c--, value >>= 8)

@@ -15,8 +15,6 @@ namespace NCiphers.Hashing
         */
         private const int STREAM_BUFFER_LENGTH = 1024;
 
-        static BaseLib baseL;
-
         public static  byte[] Digest(HashAlgorithms hashFunction, String password)
         {
             // The string is encoded as UTF-8 before hashing, so the same text always gives the
@@ -910,7 +908,7 @@ namespace NCiphers.Hashing
             // The sum is turned into exactly 4 bytes before hex encoding, so the text is always 8
             // hex characters, keeping leading zeros; a sum of 255 gives eight characters, not
             // "ff".
-            return ToHexString(NCiphers.Hashing.CRC32.toBytes(CRC32(data), 4));
+            return ToHexString(NCiphers.Hashing.CRC32.ToBytes(CRC32(data), 4));
         }
 
         public static String CRC32Hex(string data)
@@ -920,12 +918,12 @@ namespace NCiphers.Hashing
 
         public static String CRC32Hex(Stream data)
         {
-            return ToHexString(NCiphers.Hashing.CRC32.toBytes(CRC32(data), 4));
+            return ToHexString(NCiphers.Hashing.CRC32.ToBytes(CRC32(data), 4));
         }
 
         public static String CRC32Hex(FileInfo file)
         {
-            return ToHexString(NCiphers.Hashing.CRC32.toBytes(CRC32(file), 4));
+            return ToHexString(NCiphers.Hashing.CRC32.ToBytes(CRC32(file), 4));
         }
     }
 }
