@@ -88,7 +88,7 @@ namespace BelnoTor.LivePlayer
         private void FrmPlayerWithComments_Shown(object sender, EventArgs e)
         {
             lblTitle.Text = Text;
-            lblSubject.Text = subectName;
+            lblSubject.Text = subjectName;
             vlcControl.SetMedia(new FileInfo(_playList.filePath));
             vlcControl.Play();
             progressTimer = new System.Timers.Timer(5000) { SynchronizingObject = this };

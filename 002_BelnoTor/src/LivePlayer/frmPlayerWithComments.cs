@@ -33,7 +33,7 @@ namespace BelnoTor.LivePlayer
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private UserDetails _userObj = null;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string _subectName = null;
+        private string _subjectName = null;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string _className = null;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -57,7 +57,7 @@ namespace BelnoTor.LivePlayer
         Query allCommentsQuery = null;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private LiveUser _liveUser = null;
-        CollectionReference allLocReferance;
+        CollectionReference allLocationReference;
         FirestoreChangeListener allLocationListener;
         Query allLocationQuery = null;
         double movingFormDuration = 0.0;
@@ -107,7 +107,7 @@ namespace BelnoTor.LivePlayer
         }
         #region Generate Comments
 
-        private void lstComments_MeasureItem(object a, MeasureItemEventArgs b)
+        private void lstComments_MeasureItem(object sender, MeasureItemEventArgs e)
         {
         }
 
@@ -116,32 +116,32 @@ namespace BelnoTor.LivePlayer
         /// the shared CommonUtility.bgColor flag, which flips on every draw. Because of this the
         /// colour follows draw order, not the item index.
         /// </summary>
-        private void lstComments_DrawItem(object a, DrawItemEventArgs b)
+        private void lstComments_DrawItem(object sender, DrawItemEventArgs e)
         {
             string text;
             // A negative index means there is no item to draw, as happens with an empty list.
-            if (b.Index < 0 || !lstComments.Items.Contains(lstComments.Items[b.Index]))
+            if (e.Index < 0 || !lstComments.Items.Contains(lstComments.Items[e.Index]))
             {
                 text = "";
             }
             else
             {
-                if (lstComments.Items[b.Index].ToString().Length <= 75)
+                if (lstComments.Items[e.Index].ToString().Length <= 75)
                 {
-                    Console.WriteLine("newstring:99:" + lstComments.Items[b.Index].ToString());
+                    Console.WriteLine("newstring:99:" + lstComments.Items[e.Index].ToString());
                 }
-                text = CommonUtility.WrapString(lstComments.Items[b.Index].ToString(), 75);
+                text = CommonUtility.WrapString(lstComments.Items[e.Index].ToString(), 75);
                 if (CommonUtility.bgColor)
                 {
                     CommonUtility.bgColor = false;
-                    b.Graphics.FillRectangle(new SolidBrush(Color.White), b.Bounds);
-                    b.Graphics.DrawString(text, new Font("Segoe UI", 10f, FontStyle.Regular), new SolidBrush(Color.DimGray), b.Bounds);
+                    e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+                    e.Graphics.DrawString(text, new Font("Segoe UI", 10f, FontStyle.Regular), new SolidBrush(Color.DimGray), e.Bounds);
                 }
                 else
                 {
                     CommonUtility.bgColor = true;
-                    b.Graphics.FillRectangle(new SolidBrush(Color.LightGray), b.Bounds);
-                    b.Graphics.DrawString(text, new Font("Segoe UI", 10f, FontStyle.Regular), new SolidBrush(Color.DimGray), b.Bounds);
+                    e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds);
+                    e.Graphics.DrawString(text, new Font("Segoe UI", 10f, FontStyle.Regular), new SolidBrush(Color.DimGray), e.Bounds);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace BelnoTor.LivePlayer
         /// stopped for the length of the body and restarted in the finally block, so a slow save
         /// cannot overlap the next tick, and an exception still leaves the timer running.
         /// </summary>
-        private void ProgressTimer_Elapsed(object a, System.Timers.ElapsedEventArgs b)
+        private void ProgressTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             vlcControl.Video.AspectRatio = "16:9";
             progressTimer.Stop();
@@ -209,15 +209,15 @@ namespace BelnoTor.LivePlayer
             }
         }
 
-        public string subectName
+        public string subjectName
         {
             get
             {
-                return _subectName;
+                return _subjectName;
             }
             set
             {
-                _subectName = value;
+                _subjectName = value;
             }
         }
 
@@ -270,7 +270,7 @@ namespace BelnoTor.LivePlayer
 
         #region Firebase Operations
 
-        private void ShowConnectionError(Query a)
+        private void ShowConnectionError(Query query)
         {
             WfConnectionCheck.ShowMessage("Connection error", "JALRATO", WfConnectionCheck.PopupButtons.OK);
         }
@@ -279,11 +279,11 @@ namespace BelnoTor.LivePlayer
         /// Each load creates a new Firestore client, resets the listener, query and location state,
         /// and starts the comments listener last, after the collections it uses are set.
         /// </summary>
-        private void FrmPlayerWithComments_Load(object a, EventArgs b)
+        private void FrmPlayerWithComments_Load(object sender, EventArgs e)
         {
             db = FirestoreDb.Create("your-firestore-project-id");
             Text = playList.LectureName;
-            subectName = playList.SubjectCode + " - " + playList.SubjectName;
+            subjectName = playList.SubjectCode + " - " + playList.SubjectName;
             // This handler is attached before any media is set, so the player can find its native
             // library directory.
             vlcControl.VlcLibDirectoryNeeded += new EventHandler<VlcLibDirectoryNeededEventArgs>(VlcControl_VlcLibDirectoryNeeded);
@@ -310,7 +310,7 @@ namespace BelnoTor.LivePlayer
             allCommentsReference = db.Collection("liveCommentMessage");
             allCommentsListener = null;
             allCommentsQuery = null;
-            allLocReferance = db.Collection("liveLectureLocationHistory");
+            allLocationReference = db.Collection("liveLectureLocationHistory");
             allLocationListener = null;
             allLocationQuery = null;
             movingFormDuration = 0.0;
@@ -401,7 +401,7 @@ namespace BelnoTor.LivePlayer
                         }
                     }
                 }
-                bool saved = await SavePlayHistory(playList, duration);
+                await SavePlayHistory(playList, duration);
             }
             catch (Exception)
             {
@@ -413,7 +413,7 @@ namespace BelnoTor.LivePlayer
         /// <summary>
         /// Close raises FormClosing, which does the cleanup.
         /// </summary>
-        private async void CloseButton_Click(object a, EventArgs b)
+        private async void CloseButton_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -422,7 +422,7 @@ namespace BelnoTor.LivePlayer
         /// When the player reports an error and no audio tracks are present, the same file is
         /// loaded again and played with volume set to 0.
         /// </summary>
-        private void VlcControl_EncounteredError(object a, VlcMediaPlayerEncounteredErrorEventArgs b)
+        private void VlcControl_EncounteredError(object sender, VlcMediaPlayerEncounteredErrorEventArgs e)
         {
             if (vlcControl.Audio.Tracks.Count == 0)
             {
@@ -436,7 +436,7 @@ namespace BelnoTor.LivePlayer
         /// The progress timer is disposed first, so no periodic save can fire while the window is
         /// closing.
         /// </summary>
-        private async void FrmPlayerWithComments_FormClosing(object a, FormClosingEventArgs b)
+        private async void FrmPlayerWithComments_FormClosing(object sender, FormClosingEventArgs e)
         {
             progressTimer.Stop();
             progressTimer.Enabled = false;
@@ -484,7 +484,7 @@ namespace BelnoTor.LivePlayer
         /// old listener is then asked to stop before StartCommentsListener attaches a new one, so
         /// two listeners do not feed the same list.
         /// </summary>
-        private void OnConnectionLost(object a, EventArgs b)
+        private void OnConnectionLost(object sender, EventArgs e)
         {
             lstComments.DisplayMember = null;
             lstComments.ValueMember = null;
@@ -508,7 +508,7 @@ namespace BelnoTor.LivePlayer
         /// its title matches, or if its directory equals both the AppDomain base directory and the
         /// startup path.
         /// </summary>
-        private void ExitPlayerProcesses(object a, EventArgs b)
+        private void ExitPlayerProcesses(object sender, EventArgs e)
         {
             Process[] processes = Process.GetProcesses();
             string mainWindowTitle;
@@ -536,9 +536,9 @@ namespace BelnoTor.LivePlayer
         /// Space toggles playback. The button text and icon are set to the action the next press
         /// will perform.
         /// </summary>
-        private void FrmPlayerWithComments_KeyDown(object a, KeyEventArgs b)
+        private void FrmPlayerWithComments_KeyDown(object sender, KeyEventArgs e)
         {
-            if (b.KeyCode == Keys.Space)
+            if (e.KeyCode == Keys.Space)
             {
                 if (vlcControl.IsPlaying)
                 {
@@ -555,7 +555,7 @@ namespace BelnoTor.LivePlayer
             }
         }
 
-        private void btnSend_Click(object a, EventArgs b)
+        private void btnSend_Click(object sender, EventArgs e)
         {
             PostComment();
         }
@@ -577,7 +577,7 @@ namespace BelnoTor.LivePlayer
 
         #region window event
         [DllImport("kernel32.dll", EntryPoint = "SetThreadExecutionState", CharSet = CharSet.Auto, SetLastError = true)]
-        private static extern EXECUTION_STATE SetThreadExecutionState(EXECUTION_STATE p0);
+        private static extern EXECUTION_STATE SetThreadExecutionState(EXECUTION_STATE esFlags);
 
         /// <summary>
         /// Sets how the window is shown to screen-capture APIs.
