@@ -89,7 +89,7 @@ namespace BelnoTor.LivePlayer
                             // text after the last '~' and drops its first character before
                             // resolving it to a full path, so a value without '~' is used whole,
                             // minus its first character.
-                            FirebaseCredentialPath = Path.GetFullPath(FirebaseCredentialPath.Split('~').LastOrDefault().ToString().Substring(1));
+                            FirebaseCredentialPath = Path.GetFullPath(FirebaseCredentialPath.Split('~').LastOrDefault().Substring(1));
                             // Set for this process only, before FirestoreDb.Create, because the
                             // client library reads GOOGLE_APPLICATION_CREDENTIALS when the
                             // database is created.
@@ -234,13 +234,13 @@ namespace BelnoTor.LivePlayer
                 // without case.
                 string instituteID = LPConstants.Live + "-" + liveUser.InstituteId;
 
-                var liveCollection = querySnapshot.Documents.Where(c => c.Id.ToLower() == instituteID.ToString().ToLower()).FirstOrDefault();
+                var liveDocument = querySnapshot.Documents.Where(c => c.Id.ToLower() == instituteID.ToLower()).FirstOrDefault();
 
-                if (liveCollection != null)
+                if (liveDocument != null)
                 {
                     // Only the first entry of the classDetail map is used; it is round-tripped
                     // through JSON to turn the Firestore dictionary into a ClassDetails object.
-                    var dataResult = liveCollection.GetValue<Dictionary<string, object>>("classDetail").FirstOrDefault().Value;
+                    var dataResult = liveDocument.GetValue<Dictionary<string, object>>("classDetail").FirstOrDefault().Value;
                     string json = JsonConvert.SerializeObject(dataResult);
                     ClassDetails classDetails = JsonConvert.DeserializeObject<ClassDetails>(json);
 
@@ -252,7 +252,7 @@ namespace BelnoTor.LivePlayer
 
                         // The cast throws if IsLive is missing or not a boolean; the catch then
                         // leaves the flag unchanged.
-                        liveUser.PlayList[index].IsLive = (bool)liveCollection.ToDictionary()["IsLive"];
+                        liveUser.PlayList[index].IsLive = (bool)liveDocument.ToDictionary()["IsLive"];
                     }
                 }
             }
@@ -313,7 +313,6 @@ namespace BelnoTor.LivePlayer
         private void btnAbout_Click(object sender, EventArgs e)
         {
             Version appVersion = Assembly.GetExecutingAssembly().GetName().Version;
-            FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
 
             MessageBox.Show("Copyright © 2022 Contoso Learning Pvt Limited \r\n All Rights Reserved \r\n\r\n Version: " + appVersion.ToString() + " \r\n CREATED BY: Contoso Learning Core Team \r\n www.contoso-learning.example/company/our-team", "Live Player", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

@@ -19,7 +19,7 @@ namespace BelnoTor.NorritorPlayer
     public partial class frmLogin : Form
     {
 
-        #region Veriables
+        #region Variables
         string UserName = string.Empty;
         string remPass = string.Empty;
         bool status = false;
@@ -88,19 +88,19 @@ namespace BelnoTor.NorritorPlayer
         {
             FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
             CollectionReference coll = db.Collection("MacIds");
-            const string M = "Live";
+            const string LiveMode = "Live";
             var mac = DeviceIdentity.GetMacAddress();
-            var documents = coll.WhereEqualTo("MAC_ID", mac);
-            QuerySnapshot qss = await documents.GetSnapshotAsync();
+            var macQuery = coll.WhereEqualTo("MAC_ID", mac);
+            QuerySnapshot qss = await macQuery.GetSnapshotAsync();
             if (qss.Count <= 0)
             {
                 MessageBox.Show("Invalid Login Attempt");
                 return;
             }
             // Verify the user name and password.
-            if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, M))
+            if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, LiveMode))
             {
-                NorritorAuthentication.Login = M;
+                NorritorAuthentication.Login = LiveMode;
                 QuerySnapshot query = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
                 DocumentSnapshot documentSnapshot = query.Documents.FirstOrDefault();
                 if (documentSnapshot != null)
@@ -124,12 +124,12 @@ namespace BelnoTor.NorritorPlayer
                             WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
                         foreach (DocumentSnapshot document in querySnapshotOther.Documents)
                         {
-                            string text = document.Id;
-                            if (querySnapshot.Documents[i].ContainsField(text) && querySnapshot.Documents[i].GetValue<string>(text) != document.GetValue<string>("email"))
+                            string documentId = document.Id;
+                            if (querySnapshot.Documents[i].ContainsField(documentId) && querySnapshot.Documents[i].GetValue<string>(documentId) != document.GetValue<string>("email"))
                             {
-                                if (!list.Contains(text))
+                                if (!list.Contains(documentId))
                                 {
-                                    list.Add(text);
+                                    list.Add(documentId);
                                 }
                             }
                         }
@@ -158,43 +158,43 @@ namespace BelnoTor.NorritorPlayer
             else if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "Live"))
             {
                 NorritorAuthentication.Login = "Live";
-                QuerySnapshot querySnapshot3 = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
-                DocumentSnapshot documentSnapshot2 = querySnapshot3.Documents.FirstOrDefault();
-                if (documentSnapshot2 != null)
+                QuerySnapshot query = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
+                DocumentSnapshot documentSnapshot = query.Documents.FirstOrDefault();
+                if (documentSnapshot != null)
                 {
                     NorritorAuthentication.Login = "Live";
-                    NorritorAuthentication.User = documentSnapshot2.ConvertTo<LiveUser>();
+                    NorritorAuthentication.User = documentSnapshot.ConvertTo<LiveUser>();
                     NorritorAuthentication.User.UserName = txtUserName.Text;
                     NorritorAuthentication.User.Password = txtPassword.Text;
-                    Version version2 = new Version(qss.Documents[0].GetValue<string>("AppVersion") + ".0.0.0");
-                    if (version2.CompareTo(Assembly.GetExecutingAssembly().GetName().Version) > 0)
+                    Version version = new Version(qss.Documents[0].GetValue<string>("AppVersion") + ".0.0.0");
+                    if (version.CompareTo(Assembly.GetExecutingAssembly().GetName().Version) > 0)
                     {
-                        new frmSoftwareUpdate(version2).ShowDialog();
+                        new frmSoftwareUpdate(version).ShowDialog();
                         return;
                     }
                     this.pnlLoading.Visible = true;
-                    QuerySnapshot querySnapshotVal = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync();
-                    List<string> list3 = new List<string>();
-                    for (int j = 0; j < querySnapshotVal.Count; j++)
+                    QuerySnapshot querySnapshot = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereEqualTo("useremail", this.txtUserName.Text).Limit(2).GetSnapshotAsync();
+                    List<string> list = new List<string>();
+                    for (int i = 0; i < querySnapshot.Count; i++)
                     {
-                        QuerySnapshot querySnapshot5 = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
-                        foreach (DocumentSnapshot document2 in querySnapshot5.Documents)
+                        QuerySnapshot querySnapshotOther = await db.Collection("LoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
+                        foreach (DocumentSnapshot document in querySnapshotOther.Documents)
                         {
-                            string text2 = document2.Id;
-                            if (querySnapshotVal.Documents[j].ContainsField(text2) && querySnapshotVal.Documents[j].GetValue<string>(text2) != document2.GetValue<string>("email"))
+                            string documentId = document.Id;
+                            if (querySnapshot.Documents[i].ContainsField(documentId) && querySnapshot.Documents[i].GetValue<string>(documentId) != document.GetValue<string>("email"))
                             {
-                                if (!list3.Contains(text2))
+                                if (!list.Contains(documentId))
                                 {
-                                    list3.Add(text2);
+                                    list.Add(documentId);
                                 }
                             }
                         }
                     }
                     this.pnlLoading.Visible = false;
-                    if (list3.Count > 0)
+                    if (list.Count > 0)
                     {
                         this.Hide();
-                        new BelnoTor.LivePlayer.frmLiveCoursesList(list3, txtUserName.Text, txtPassword.Text).ShowDialog();
+                        new BelnoTor.LivePlayer.frmLiveCoursesList(list, txtUserName.Text, txtPassword.Text).ShowDialog();
                         this.Close();
                     }
                     else
@@ -213,10 +213,10 @@ namespace BelnoTor.NorritorPlayer
             }
             else if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "Old"))
             {
-                NorritorAuthentication.Login = M;
-                QuerySnapshot querySnapshot3 = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
-                DocumentSnapshot documentSnapshot2 = querySnapshot3.Documents.FirstOrDefault();
-                if (documentSnapshot2 != null)
+                NorritorAuthentication.Login = LiveMode;
+                QuerySnapshot query = await db.Collection("LoginCredentials").WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
+                DocumentSnapshot documentSnapshot = query.Documents.FirstOrDefault();
+                if (documentSnapshot != null)
                 {
                     LoginUser();
                 }
@@ -253,7 +253,6 @@ namespace BelnoTor.NorritorPlayer
         private void LoginForm_Load(object sender, EventArgs e)
         {
             logMode = "Live";
-            FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             UserName = txtUserName.Text;
             remPass = WebUtility.UrlEncode(txtPassword.Text);
         }
@@ -292,8 +291,8 @@ namespace BelnoTor.NorritorPlayer
                 FirestoreDb db = FirestoreDb.Create("YOUR_FIRESTORE_PROJECT_ID");
                 var mac = DeviceIdentity.GetMacIdnew();
                 CollectionReference coll = db.Collection("MacIds");
-                Query docRef = coll.WhereEqualTo("MAC_ID", mac);
-                QuerySnapshot docsnap = await docRef.GetSnapshotAsync();
+                Query macQuery = coll.WhereEqualTo("MAC_ID", mac);
+                QuerySnapshot docsnap = await macQuery.GetSnapshotAsync();
                 if (docsnap.Documents.Count <= 0)
                 {
                     MessageBox.Show("Invalid Login Attempt");
@@ -302,10 +301,10 @@ namespace BelnoTor.NorritorPlayer
                 if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "online"))
                 {
                     NorritorAuthentication.Login = "online";
-                    QuerySnapshot abc = await db.Collection("onlineLoginCredentials")
+                    QuerySnapshot query = await db.Collection("onlineLoginCredentials")
                            .WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text)
                            .GetSnapshotAsync();
-                    DocumentSnapshot documentSnapshot = abc.Documents.FirstOrDefault();
+                    DocumentSnapshot documentSnapshot = query.Documents.FirstOrDefault();
                     if (documentSnapshot != null)
                     {
                         NorritorAuthentication.Login = "online";
@@ -317,15 +316,15 @@ namespace BelnoTor.NorritorPlayer
                         List<string> list = new List<string>();
                         for (int i = 0; i < querySnapshot.Count; i++)
                         {
-                            QuerySnapshot querySnapshot2 = await db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
-                            foreach (DocumentSnapshot document2 in querySnapshot2.Documents)
+                            QuerySnapshot querySnapshotOther = await db.Collection("onlineLoginCredentials").WhereGreaterThanOrEqualTo("ExpiryDateTime", DateTime.Now.ToString("s")).WhereNotEqualTo("useremail", this.txtUserName.Text).GetSnapshotAsync();
+                            foreach (DocumentSnapshot document in querySnapshotOther.Documents)
                             {
-                                string text = document2.Id;
-                                if (querySnapshot.Documents[i].ContainsField(text) && querySnapshot.Documents[i].GetValue<string>(text) != document2.GetValue<string>("email"))
+                                string documentId = document.Id;
+                                if (querySnapshot.Documents[i].ContainsField(documentId) && querySnapshot.Documents[i].GetValue<string>(documentId) != document.GetValue<string>("email"))
                                 {
-                                    if (!list.Contains(text))
+                                    if (!list.Contains(documentId))
                                     {
-                                        list.Add(text);
+                                        list.Add(documentId);
                                     }
                                 }
                             }
@@ -357,10 +356,10 @@ namespace BelnoTor.NorritorPlayer
                     if (NorritorAuthentication.VerifyLogin(txtUserName.Text, txtPassword.Text, "Old"))
                     {
                         NorritorAuthentication.Login = "online";
-                        QuerySnapshot querySnapshotOne = await db.Collection("onlineLoginCredentials")
+                        QuerySnapshot query = await db.Collection("onlineLoginCredentials")
                            .WhereEqualTo("UserName", txtUserName.Text).WhereEqualTo("Password", txtPassword.Text).GetSnapshotAsync();
-                        DocumentSnapshot documentSnapshot1 = querySnapshotOne.Documents.FirstOrDefault();
-                        if (documentSnapshot1 != null)
+                        DocumentSnapshot documentSnapshot = query.Documents.FirstOrDefault();
+                        if (documentSnapshot != null)
                         {
                             LoginUser();
                         }
