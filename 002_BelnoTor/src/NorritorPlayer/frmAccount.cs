@@ -106,11 +106,11 @@ namespace BelnoTor.NorritorPlayer
             String URL = null;
             String AppName = null;
 
-            foreach (DocumentSnapshot documents in tmpsnap.Documents)
+            foreach (DocumentSnapshot document in tmpsnap.Documents)
             {
-                Product user = documents.ConvertTo<Product>();
-                URL = user.FilePath;
-                AppName = user.OriginalName;
+                Product product = document.ConvertTo<Product>();
+                URL = product.FilePath;
+                AppName = product.OriginalName;
             }
             Process[] processes = Process.GetProcesses();
 
@@ -148,10 +148,10 @@ namespace BelnoTor.NorritorPlayer
             Query tmpquery = tmpref.WhereEqualTo("Username", norritorUser.UserName);
             QuerySnapshot querySnap = await tmpquery.GetSnapshotAsync();
             List<NorritorUserSubscription> userSubProfile = new List<NorritorUserSubscription>();
-            NorritorUserSubscription sup, sup2;
+            NorritorUserSubscription sup;
             foreach (DocumentSnapshot docProfile in querySnap.Documents)
             {
-                sup = (docProfile.ConvertTo<NorritorUserSubscription>());
+                sup = docProfile.ConvertTo<NorritorUserSubscription>();
                 sup.IsActive = true;
                 userSubProfile.Add(sup);
             }
@@ -227,11 +227,11 @@ namespace BelnoTor.NorritorPlayer
             String URL = null;
             String AppName = null;
 
-            foreach (DocumentSnapshot documents in tmpsnap.Documents)
+            foreach (DocumentSnapshot document in tmpsnap.Documents)
             {
-                Product user = documents.ConvertTo<Product>();
-                URL = user.FilePath;
-                AppName = user.OriginalName;
+                Product product = document.ConvertTo<Product>();
+                URL = product.FilePath;
+                AppName = product.OriginalName;
             }
             Process[] runningPlayerProcesses = Process.GetProcessesByName(AppName);
             if (runningPlayerProcesses != null)

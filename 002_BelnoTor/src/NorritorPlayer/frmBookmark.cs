@@ -164,11 +164,11 @@ namespace BelnoTor.NorritorPlayer
 
             else
             {
-                foreach (Bookmark temp11 in userObj.Bookmark)
+                foreach (Bookmark bookmark in userObj.Bookmark)
                 {
-                    if (temp11.Subject_Name.ToLower() == subjectName.ToLower())
+                    if (bookmark.Subject_Name.ToLower() == subjectName.ToLower())
                     {
-                        lstBookmarks.Items.Add(temp11.Bookmark_Name);
+                        lstBookmarks.Items.Add(bookmark.Bookmark_Name);
                     }
                 }
             }

@@ -7,7 +7,7 @@ using Vlc.DotNet.Forms;
 namespace BelnoTor.NorritorPlayer
 {
     /// <summary>
-    /// The old player's lecture window: plays the lecture from mimimumPlayTime through the VLC
+    /// The old player's lecture window: plays the lecture from minimumPlayTime through the VLC
     /// control, and keeps the position and time labels that frmBookmark reads.
     /// </summary>
     public class frmMediaPlayer : Form
@@ -29,7 +29,7 @@ namespace BelnoTor.NorritorPlayer
         }
 
         public string subscriptionId;
-        public double mimimumPlayTime;
+        public double minimumPlayTime;
         public Lecture lecObj;
         public NorritorLogin userObj;
         public MediaModel _model;
@@ -58,9 +58,9 @@ namespace BelnoTor.NorritorPlayer
             }
             this.Text = lecObj.ln;
             _model = new MediaModel();
-            _model.StreamSource.Position = mimimumPlayTime;
-            pictorLayout.mediaBarTimeElapsed.Text = Convert.ToInt32(mimimumPlayTime).ToString();
-            pictorLayout.mediaBarTimeRemaining.Text = Convert.ToInt32(Math.Max(0, Duration - mimimumPlayTime)).ToString();
+            _model.StreamSource.Position = minimumPlayTime;
+            pictorLayout.mediaBarTimeElapsed.Text = Convert.ToInt32(minimumPlayTime).ToString();
+            pictorLayout.mediaBarTimeRemaining.Text = Convert.ToInt32(Math.Max(0, Duration - minimumPlayTime)).ToString();
             vlcControl.SetMedia(new FileInfo(lecObj.lu ?? string.Empty));
             vlcControl.Play();
         }

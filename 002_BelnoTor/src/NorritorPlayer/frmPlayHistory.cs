@@ -87,7 +87,7 @@ namespace BelnoTor.NorritorPlayer
                                         playUi.subscriptionId = selectedHistory.subscrominId;
 
                                         // The saved lastPosition is where playback resumes.
-                                        playUi.mimimumPlayTime = selectedHistory.lastPosition;
+                                        playUi.minimumPlayTime = selectedHistory.lastPosition;
 
                                         frmPlayer player = new frmPlayer(selectedHistory.subscrominId, obj, playUi, Program.userId, lectObj);
 
@@ -211,7 +211,7 @@ namespace BelnoTor.NorritorPlayer
             this.PerformLayout();
         }
 
-        #region Fibase CRUD Function 
+        #region Firebase CRUD Function
 
         /// <summary>
         /// Expects PlayHistoryList to already exist. frmMain_Load creates it, and it is attached to
