@@ -11,9 +11,7 @@ namespace AbstractDAL.AdminUtility
         {
             string dbPath = System.Configuration.ConfigurationManager.AppSettings["DbPath"];
             dbPath = dbPath + "MercuryContent.sqlite";
-            SQLiteConnection sqlite_connection_to_queston;
-            sqlite_connection_to_queston = SQLiteDatabase.Open(dbPath);
-            return sqlite_connection_to_queston;
+            return SQLiteDatabase.Open(dbPath);
         }
 
 
@@ -23,11 +21,11 @@ namespace AbstractDAL.AdminUtility
             int success = 0;
             try
             {
-                using (SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection())
-                    MySqlconnect.RunInTransaction(
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
+                    connection.RunInTransaction(
                     () =>
                     {
-                        success = MySqlconnect.Execute(query, (args ?? new List<string>()).ToArray());
+                        success = connection.Execute(query, (args ?? new List<string>()).ToArray());
                     }
                     );
             }

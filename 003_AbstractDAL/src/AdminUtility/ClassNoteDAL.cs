@@ -12,15 +12,13 @@ namespace AbstractDAL.AdminUtility
             int isSuccess = 0;
             try
             {
-                string stmts3 = "";
-
-                stmts3 = stmts3 + "INSERT OR IGNORE INTO ClassNote (Id, ClassId, NoteTitle,  NoteDescription,  NoteType) " +
+                string statement = "INSERT OR IGNORE INTO ClassNote (Id, ClassId, NoteTitle,  NoteDescription,  NoteType) " +
                 "VALUES (NULL, ?, ?, ?, ?);";
-                using (SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection())
-                    MySqlconnect.RunInTransaction(
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
+                    connection.RunInTransaction(
                                       () =>
                                   {
-                                      SQLiteCommand s = MySqlconnect.CreateCommand(stmts3, classNote.ClassId, classNote.NoteTitle, classNote.NoteDescription, classNote.NoteType);
+                                      SQLiteCommand s = connection.CreateCommand(statement, classNote.ClassId, classNote.NoteTitle, classNote.NoteDescription, classNote.NoteType);
                                       s.ExecuteNonQuery();
                                   }
                 );
@@ -46,8 +44,7 @@ namespace AbstractDAL.AdminUtility
                                "NoteType=? where Id = ?";
 
                 List<string> args = new List<string> { Convert.ToString(classNote.ClassId), Convert.ToString(classNote.NoteTitle), Convert.ToString(classNote.NoteDescription), Convert.ToString(classNote.NoteType), Convert.ToString(classNote.Id) };
-                int r = AllSQLiteOperations.ExecuteWrite(query, args);
-                operationStatus = r;
+                operationStatus = AllSQLiteOperations.ExecuteWrite(query, args);
             }
             catch (Exception ex)
             {
@@ -56,12 +53,12 @@ namespace AbstractDAL.AdminUtility
         }
 
 
-        public static List<ClassNote> GetAllClassNotes(int clientId)
+        public static List<ClassNote> GetAllClassNotes(int classId)
         {
             var classNoteList = new List<ClassNote>();
             try
             {
-                string query = $"select * from ClassNote Where ClassId={clientId}";
+                string query = $"select * from ClassNote Where ClassId={classId}";
 
 
                 using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())

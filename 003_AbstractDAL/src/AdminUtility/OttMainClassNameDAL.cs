@@ -12,15 +12,13 @@ namespace AbstractDAL.AdminUtility
             int isSuccess = 0;
             try
             {
-                string stmts3 = "";
-
-                stmts3 = stmts3 + "INSERT OR IGNORE INTO OttMainClass (i, n, ui,  lc,  cc) VALUES (NULL, ?, ?, ?, ?);";
+                string statement = "INSERT OR IGNORE INTO OttMainClass (i, n, ui,  lc,  cc) VALUES (NULL, ?, ?, ?, ?);";
 
                 using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
                     connection.RunInTransaction(
                                       () =>
                                   {
-                                      SQLiteCommand s = connection.CreateCommand(stmts3, course.n, course.ui, course.lc, course.cc);
+                                      SQLiteCommand s = connection.CreateCommand(statement, course.n, course.ui, course.lc, course.cc);
                                       s.ExecuteNonQuery();
                                   }
                 );
@@ -46,8 +44,7 @@ namespace AbstractDAL.AdminUtility
 
 
                 List<string> args = new List<string> { course.i.ToString(), course.n, course.ui, course.lc.ToString(), course.cc.ToString(), course.i.ToString() };
-                int r = AllSQLiteOperations.ExecuteWrite(query, args);
-                operationStatus = r;
+                operationStatus = AllSQLiteOperations.ExecuteWrite(query, args);
             }
             catch (Exception ex)
             {
@@ -56,16 +53,15 @@ namespace AbstractDAL.AdminUtility
         }
 
 
-        public static int DeleteClassCourse(int clientId)
+        public static int DeleteClassCourse(int classId)
         {
             int operationStatus = 0;
-            string query = $"Delete from OttMainClass Where i = {clientId}";
+            string query = $"Delete from OttMainClass Where i = {classId}";
 
             List<string> args = new List<string>();
             try
             {
-                int r = AllSQLiteOperations.ExecuteWrite(query, args);
-                operationStatus = r;
+                operationStatus = AllSQLiteOperations.ExecuteWrite(query, args);
             }
 
             catch (Exception ex)
@@ -81,22 +77,22 @@ namespace AbstractDAL.AdminUtility
 
 
         //Get All Class Name
-        public static List<OttMainClass> GetAllClassForLicense(int clientId)
+        public static List<OttMainClass> GetAllClassForLicense(int classId)
         {
             List<OttMainClass> classList = new List<OttMainClass>();
             try
             {
                 string query = "select * from OttMainClass";
 
-                if (clientId != 0)
+                if (classId != 0)
                 {
-                    query = "select * from OttMainClass Where i=" + clientId;
+                    query = "select * from OttMainClass Where i=" + classId;
                 }
-                using (SQLiteConnection MySqlconnect = AllSQLiteOperations.InitializeConnection())
+                using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
                 {
-                    MySqlconnect.CreateTable<OttMainClass>();
+                    connection.CreateTable<OttMainClass>();
 
-                    classList = MySqlconnect.Query<OttMainClass>(query);
+                    classList = connection.Query<OttMainClass>(query);
                 }
             }
             catch (Exception ex)

@@ -13,15 +13,13 @@ namespace AbstractDAL.AdminUtility
             int isSuccess = 0;
             try
             {
-                string stmts3 = "";
-
-                stmts3 = stmts3 + "INSERT OR IGNORE INTO OttSubClass (i, n, ui, ct, lc, pw, cpw, cc) VALUES (NULL, ?, ?, ?, ?, ?, ?, ?);";
+                string statement = "INSERT OR IGNORE INTO OttSubClass (i, n, ui, ct, lc, pw, cpw, cc) VALUES (NULL, ?, ?, ?, ?, ?, ?, ?);";
 
                 using (SQLiteConnection connection = AllSQLiteOperations.InitializeConnection())
                     connection.RunInTransaction(
                                       () =>
                                   {
-                                      connection.Execute(stmts3, course.n, course.ui, course.ct, course.lc, course.pw, course.cpw, course.cc);
+                                      connection.Execute(statement, course.n, course.ui, course.ct, course.lc, course.pw, course.cpw, course.cc);
                                   }
                 );
 
