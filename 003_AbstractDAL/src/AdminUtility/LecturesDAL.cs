@@ -39,14 +39,14 @@ namespace AbstractDAL.AdminUtility
         }
 
         /// <summary>
-        /// The column name in value is inserted into the SQL unescaped, and must be a real column
+        /// The column name in columnName is inserted into the SQL unescaped, and must be a real column
         /// of Lectures. Only uniqueId is bound as a parameter.
         /// </summary>
-        public static int DeleteLecture(string value, string uniqueId)
+        public static int DeleteLecture(string columnName, string uniqueId)
         {          
             using (var c = OnlinePlayerSQLiteOperations.InitializeConnection())
             {
-                return c.Execute($"delete from Lectures where {value} = ?", uniqueId);
+                return c.Execute($"delete from Lectures where {columnName} = ?", uniqueId);
             }            
         }
 

@@ -47,16 +47,16 @@ namespace AbstractDAL.AdminUtility
         }
 
         /// <summary>
-        /// The column name in value is pasted into the SQL text as is, while uniqueId is bound.
-        /// Value must be a real column name of ClassLectures, or the statement fails.
+        /// The column name in columnName is pasted into the SQL text as is, while uniqueId is bound.
+        /// It must be a real column name of ClassLectures, or the statement fails.
         /// </summary>
-        public static int DeleteLecture(string value, string uniqueId)
+        public static int DeleteLecture(string columnName, string uniqueId)
         {          
             using (var c = OnlinePlayerSQLiteOperations.InitializeConnection())
             {
-                // For example, value "UniqueId" gives "delete from ClassLectures where UniqueId =
+                // For example, columnName "UniqueId" gives "delete from ClassLectures where UniqueId =
                 // ?".
-                return c.Execute($"delete from ClassLectures where {value} = ?", uniqueId);
+                return c.Execute($"delete from ClassLectures where {columnName} = ?", uniqueId);
             }            
         }
 

@@ -10,7 +10,7 @@ namespace AbstractDAL.AdminUtility
         {
             // Positional insert: the eight values must follow the table's column order, since no
             // column list is named.
-            string str = string.Format("INSERT INTO tblNorritorUser VALUES (?,?,?,?,?,?,?,?)");
+            string str = "INSERT INTO tblNorritorUser VALUES (?,?,?,?,?,?,?,?)";
             var args = new System.Collections.Generic.List<string>()
             {
                 user.UniqueId, user.Name, user.EmailId, user.Institution, user.ValidUpTo, user.ClientId.ToString(), user.SubjectName, user.CreateDate
@@ -43,7 +43,7 @@ namespace AbstractDAL.AdminUtility
         {
             // Argument order must match placeholder order: the five SET values first, then the
             // three keys.
-            string str = string.Format("Update tblNorritorUser set Name=(?),EmailId=(?),Institution=(?),ValidUpTo=(?),CreateDate=(?) where UniqueId=(?) AND SubjectName=(?) AND ClientId=(?) ");
+            string str = "Update tblNorritorUser set Name=(?),EmailId=(?),Institution=(?),ValidUpTo=(?),CreateDate=(?) where UniqueId=(?) AND SubjectName=(?) AND ClientId=(?) ";
             var args = new System.Collections.Generic.List<string>()
             {
                 user.Name, user.EmailId, user.Institution, user.ValidUpTo, user.CreateDate, user.UniqueId, user.SubjectName, user.ClientId.ToString()

@@ -10,7 +10,7 @@ namespace AbstractDAL.AdminUtility
         {
             // Twenty-one positional values; their order must match tbluser's column order because
             // no column list is given.
-            string str = string.Format("INSERT INTO tbluser VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)");
+            string str = "INSERT INTO tbluser VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
             var args = new System.Collections.Generic.List<string>()
             {
                 user.UniqueId, user.Name, user.EmailId, user.Institution, user.ValidUpTo, user.ClientId, user.UserType, user.Activate, user.NoOfDevicesUsederBatchCount, user.TotalNoOfDevices, user.AllowLaptops, user.AllowDoubleDisplay, user.AllowUsb, user.MaxAllowedLogins, user.CurrentCount, user.IsAlertFirstTimeShown, user.IsAlertSecondTimeShown, user.CreateDate, user.EmulatorName, user.AllowEmulator, user.LicenseType
@@ -23,7 +23,7 @@ namespace AbstractDAL.AdminUtility
         {
             // Only UniqueId keys this update, so it changes that id in every client. ClientId,
             // CreateDate, EmulatorName and LicenseType keep their stored values.
-            string str = string.Format("Update tbluser set Name=(?),EmailId=(?),Institution=(?),ValidUpTo=(?),UserType=(?),Activate=(?),NoOfDevicesUsedPerBatch =(?),TotalNoOfDevices=(?),AllowLaptops=(?),AllowDoubleDisplay=(?),AllowUsb=(?),MaxAllowedLogins=(?),CurrentCount=(?),IsAlertFirstTimeShown=(?),IsAlertSecondTimeShown=(?), AllowEmulator = (?) where UniqueId=(?)");
+            string str = "Update tbluser set Name=(?),EmailId=(?),Institution=(?),ValidUpTo=(?),UserType=(?),Activate=(?),NoOfDevicesUsedPerBatch =(?),TotalNoOfDevices=(?),AllowLaptops=(?),AllowDoubleDisplay=(?),AllowUsb=(?),MaxAllowedLogins=(?),CurrentCount=(?),IsAlertFirstTimeShown=(?),IsAlertSecondTimeShown=(?), AllowEmulator = (?) where UniqueId=(?)";
             var args = new System.Collections.Generic.List<string>()
             {
                 user.Name, user.EmailId, user.Institution, user.ValidUpTo, user.UserType, user.Activate, user.NoOfDevicesUsederBatchCount, user.TotalNoOfDevices, user.AllowLaptops, user.AllowDoubleDisplay, user.AllowUsb, user.MaxAllowedLogins, user.CurrentCount, user.IsAlertFirstTimeShown, user.IsAlertSecondTimeShown, user.AllowEmulator,  user.UniqueId
@@ -45,7 +45,7 @@ namespace AbstractDAL.AdminUtility
         {
             return AdminSQLiteOperations.ExecuteWrite("DELETE FROM tbluser WHERE UniqueId=(?);", new List<string>()
             {
-                userId.ToString()
+                userId
             });
         }
 

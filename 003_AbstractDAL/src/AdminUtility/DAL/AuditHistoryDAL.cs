@@ -16,7 +16,7 @@ namespace AbstractDAL.AdminUtility.DAL
         public static int AddAuditHistory(AuditHistory auditHistory)
         {
             // Twelve positional values in tblAuditHistory column order, with ClientCode last.
-            var query = string.Format("INSERT INTO tblAuditHistory VALUES (?,?,?,?,?,?,?,?,?,?,?,?)");
+            var query = "INSERT INTO tblAuditHistory VALUES (?,?,?,?,?,?,?,?,?,?,?,?)";
             var args = new List<string>()
             {
                 auditHistory.CheckpointTime, auditHistory.IpAddress,auditHistory.AuditResult,auditHistory.AccessTime,auditHistory.HardwareId,auditHistory.CurrentCount,auditHistory.MaxAllowedLogins,

@@ -20,7 +20,7 @@ namespace AbstractDAL.AdminUtility.DAL
         {
             // Six positional values; ClientId, stored as text, must stay last to match the column
             // order.
-            var query = string.Format("INSERT INTO tblUserUploadHistory VALUES (?,?,?,?,?,?)");
+            var query = "INSERT INTO tblUserUploadHistory VALUES (?,?,?,?,?,?)";
             var args = new List<string>()
             {
                 uploadHistory.Timestamp,uploadHistory.UserId,uploadHistory.UserName,uploadHistory.LectureName,uploadHistory.Folder,uploadHistory.ClientId.ToString()

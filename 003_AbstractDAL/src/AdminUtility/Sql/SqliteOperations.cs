@@ -11,9 +11,9 @@ namespace AbstractDAL.AdminUtility.Sql
         /// <summary>
         /// Only stores the database file path; nothing is opened until InitializeConnection.
         /// </summary>
-        public SqliteOperations(string _dbName)
+        public SqliteOperations(string dbPath)
         {
-            _dbPath = _dbName;
+            _dbPath = dbPath;
         }
         public SQLiteConnection InitializeConnection()
         {
