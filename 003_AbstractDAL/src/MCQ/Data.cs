@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.MCQ
 {
@@ -9,41 +8,31 @@ namespace AbstractDAL.MCQ
 	{
 		public int i
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string pi
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string pn
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string ln
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string li
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
@@ -52,16 +41,13 @@ namespace AbstractDAL.MCQ
 		/// </summary>
 		public int qn
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		/// <summary>
 		/// Needed so the object can be built before its properties are set.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Data()
 		{
 		}

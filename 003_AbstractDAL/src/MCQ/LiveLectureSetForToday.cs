@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.MCQ
 {
@@ -10,17 +9,13 @@ namespace AbstractDAL.MCQ
 	{
 		public string d
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public int i
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
@@ -30,48 +25,37 @@ namespace AbstractDAL.MCQ
 		/// </summary>
 		public bool e
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		} = true;
 
 		public string ct
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string cn
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string ln
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string li
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		/// <summary>
 		/// Runs the e initializer; other fields stay null or zero.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public LiveLectureSetForToday()
 		{
 		}

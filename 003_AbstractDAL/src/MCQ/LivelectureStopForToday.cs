@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.MCQ
 {
@@ -9,21 +8,16 @@ namespace AbstractDAL.MCQ
 	{
 		public string li
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string d
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public LivelectureStopForToday()
 		{
 		}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.MCQ
 {
@@ -13,9 +12,7 @@ namespace AbstractDAL.MCQ
 	{
 		public int statusCode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
@@ -24,13 +21,10 @@ namespace AbstractDAL.MCQ
 		/// </summary>
 		public List<Data> data
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public LoggedinUser()
 		{
 		}

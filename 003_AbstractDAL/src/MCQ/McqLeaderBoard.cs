@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.MCQ
 {
@@ -10,17 +9,13 @@ namespace AbstractDAL.MCQ
 	{
 		public string un
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public string ln
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
@@ -29,37 +24,28 @@ namespace AbstractDAL.MCQ
 		/// </summary>
 		public int cq
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public int wq
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public int na
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
 		public int ust
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public McqLeaderBoard()
 		{
 		}

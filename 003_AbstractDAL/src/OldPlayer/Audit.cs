@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.OldPlayer
 {
@@ -25,11 +24,9 @@ namespace AbstractDAL.OldPlayer
 		/// UN reads and writes the name field.
 		/// </summary>
 		public string UN {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.name;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				this.name = value;
 			}
@@ -39,11 +36,9 @@ namespace AbstractDAL.OldPlayer
 		/// AN reads and writes the fName field.
 		/// </summary>
 		public string AN {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.fName;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				this.fName = value;
 			}
@@ -53,11 +48,9 @@ namespace AbstractDAL.OldPlayer
 		/// AD reads and writes the address field.
 		/// </summary>
 		public string AD {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.address;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				this.address = value;
 			}
@@ -67,11 +60,9 @@ namespace AbstractDAL.OldPlayer
 		/// AF reads and writes the email field.
 		/// </summary>
 		public string AF {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.email;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				this.email = value;
 			}

@@ -1,6 +1,5 @@
 using PortableDeviceApiLib;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.Portable
 {
@@ -16,7 +15,6 @@ namespace AbstractDAL.Portable
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string deviceId;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PortableDevice(string deviceId)
 		{
 		}
@@ -25,29 +23,24 @@ namespace AbstractDAL.Portable
 		/// The setter lets callers assign an id after construction.
 		/// </summary>
 		public string DeviceId {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.deviceId;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
 				this.deviceId = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Connect()
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Disconnect()
 		{
 		}
 
 		public string FriendlyName {
 			// Always null, whether or not the device is connected.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return null;
 			}

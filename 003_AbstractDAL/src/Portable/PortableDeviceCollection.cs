@@ -1,6 +1,5 @@
 using PortableDeviceApiLib;
 using System.Collections.ObjectModel;
-using System.Runtime.CompilerServices;
 
 namespace AbstractDAL.Portable
 {
@@ -14,12 +13,10 @@ namespace AbstractDAL.Portable
 		/// </summary>
 		private readonly PortableDeviceManager _deviceManager;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PortableDeviceCollection()
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Refresh()
 		{
 		}

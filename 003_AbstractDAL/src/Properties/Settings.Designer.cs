@@ -7,7 +7,6 @@ namespace AbstractDAL.Properties {
 		private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 
 		public static Settings Default {
-			[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
 				return defaultInstance;
 			}
@@ -19,7 +18,6 @@ namespace AbstractDAL.Properties {
 			"ist Security Info=True;Jet OLEDB:Database Password=YOUR_DATABASE_PASSWORD")]
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		public string AbstractDatabaseConnectionString {
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
 				return ((string)(this["AbstractDatabaseConnectionString"]));
 			}

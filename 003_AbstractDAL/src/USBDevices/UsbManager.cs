@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.Management;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -35,12 +34,10 @@ namespace AbstractDAL.USBDevices
 				public short Flags;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Dispose()
 			{
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			private string ToDriveName(int mask)
 			{
 				return null;
@@ -54,12 +51,10 @@ namespace AbstractDAL.USBDevices
 		/// </summary>
 		private bool isDisposed;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UsbDiskCollection GetAvailableDisks()
 		{
 			return null;
