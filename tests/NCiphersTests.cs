@@ -112,6 +112,9 @@ namespace Tests
             // Blowfish's salt, the IV of its salted strings, is aligned to the block size.
             var blowfish = new Blowfish();
             Assert.Equal("secret", blowfish.DecryptString(blowfish.EncryptString("secret", "pw", "salt"), "pw", "salt"));
+            // Blowfish keys stay within its engine's 56 bytes: a SHA-512 digest is cut to 56.
+            blowfish.PasswordHashFunction = HashAlgorithms.SHA512;
+            Assert.Equal("secret", blowfish.DecryptString(blowfish.EncryptString("secret", "pw"), "pw"));
 
             aes.StrictKeys = true;
             Assert.ThrowsAny<Exception>(() => aes.EncryptBytes(Text, new byte[] { 7, 7 }, iv));

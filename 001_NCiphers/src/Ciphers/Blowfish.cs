@@ -27,7 +27,7 @@ namespace NCiphers.Ciphers
         #region Constructors
         public Blowfish()
         {
-            validKeySizes = new int[] { 16, 24, 32, 48, 64, 128, 192, 256, 384, 448 };
+            validKeySizes = new int[] { 16, 24, 32, 48, 56 };
             Init(validKeySizes, blockSize);
             Padding = CipherPaddingMode.Pkcs7;
             Mode = CipherBlockMode.CBC;
